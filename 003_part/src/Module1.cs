@@ -1,0 +1,2916 @@
+#pragma warning disable 109
+
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Threading;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// A fixed-address static keeps one address for the application domain, so native code can hold
+    /// a pointer to it.
+    /// </summary>
+    [FixedAddressValueType]
+    internal static int AppExitGuard;
+
+    [FixedAddressValueType]
+    internal static d.Progress.State DomainProgressState;
+
+    [FixedAddressValueType]
+    internal static bool ExitCallbackRegistered;
+
+    [FixedAddressValueType]
+    internal static d.Progress.State InitProgressState;
+
+    [FixedAddressValueType]
+    internal static int AppExitRegistrations;
+
+    [FixedAddressValueType]
+    internal static d.Progress.State RegistrationProgressState;
+
+    [FixedAddressValueType]
+    internal static d.Progress.State UnloadProgressState;
+
+    [FixedAddressValueType]
+    internal static uint __exit_list_size_app_domain;
+
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitend_app_domain;
+
+    [FixedAddressValueType]
+    internal static unsafe void* ThreadDataHandle;
+
+    [FixedAddressValueType]
+    internal static int ThreadDataRefCount;
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public static extern unsafe void* _getFiberPtrId();
+
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void _amsg_exit(int p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public static extern void __security_init_cookie();
+
+    [DllImport("kernel32.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void Sleep(uint p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void ReportFailure(global::System.String p0, global::System.Exception p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void ReportFailureMessage(global::System.String p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void ReleaseLocks();
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void ChainException(global::System.Exception p0, global::System.Exception p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void RegisterUnloadHandler(global::System.EventHandler p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void _cexit();
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void terminate();
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe std.locale.facet* ReleaseFacet(std.locale.facet* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe std.StringHolder* AssignString(std.StringHolder* p0, std.StringHolder* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ClearString(std.StringHolder* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe sbyte* GetStringData(std.StringHolder* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* @new(uint p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void delete(void* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void FreeBlock(void* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void AcquireLock(int p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void ReleaseLock(int p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe std.exception* AssignException(std.exception* p0, std.exception* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void DestroyException(std.exception* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void abort();
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* _encode_pointer(void* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* _decode_pointer(void* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* _encoded_null();
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe std.StringHolder* AssignString(std.StringHolder* p0, sbyte* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvReleaseImage(_IplImage** p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvChangeSeqBlock(void* p0, int p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvClearSeq(CvSeq* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvStartReadSeq(CvSeq* p0, CvSeqReader* p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern int __CxxQueryExceptionSize();
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int __CxxDetectRethrow(void* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvFree_(void* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvSetData(void* p0, void* p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvMat* cvCreateMat(int p0, int p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvReleaseMemStorage(CvMemStorage** p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ReleaseMorphology(CvMorphology* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitMorphology(CvMorphology* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitMorphology(CvMorphology* p0, int p1, int p2, int p3, int p4, CvMat* p5, CvSize p6, CvPoint p7, int p8, CvScalar p9);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ResetMorphology(CvMorphology* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void SetMorphologyRange(CvMorphology* p0, CvSlice p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int ApplyMorphology(CvMorphology* p0, byte* p1, int p2, int p3, int p4, int p5);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ReleaseLaplaceFilter(CvLaplaceFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitLaplaceFilter(CvLaplaceFilter* p0, int p1, int p2, int p3, CvMat* p4, CvMat* p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitLaplaceFilter(CvLaplaceFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitLaplaceFilter(CvLaplaceFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, int p5, int p6, CvScalar p7);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ResetLaplaceFilter(CvLaplaceFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvMat* cvInitMatHeader(CvMat* p0, int p1, int p2, int p3, void* p4, int p5);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern unsafe bool LoadImageFile(CvImage* p0, sbyte* p1, sbyte* p2, int p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern unsafe bool ReadImageFromStorage(CvImage* p0, CvFileStorage* p1, sbyte* p2, int p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern unsafe bool ReadImageFromStorage(CvImage* p0, CvFileStorage* p1, sbyte* p2, sbyte* p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvCreateSeqBlock(CvSeqWriter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvReleaseMat(CvMat** p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvMat* cvCloneMat(CvMat* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvLine(void* p0, CvPoint p1, CvPoint p2, CvScalar p3, int p4, int p5, int p6);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void _invalid_parameter_noinfo();
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvResetImageROI(_IplImage* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvSetImageCOI(_IplImage* p0, int p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void _wassert(char* p0, char* p1, uint p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvStartAppendToSeq(CvSeq* p0, CvSeqWriter* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvMemStorage* cvCreateMemStorage(int p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ReleaseBaseFilter(CvBaseImageFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitBaseFilter(CvBaseImageFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ResetBaseFilter(CvBaseImageFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int ApplyBaseFilter(CvBaseImageFilter* p0, CvMat* p1, CvMat* p2, CvRect p3, CvPoint p4, int p5);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ClearBaseFilter(CvBaseImageFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void SetBaseFilterRange(CvBaseImageFilter* p0, CvSlice p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void SetBaseFilterSize(CvBaseImageFilter* p0, int p1, int p2, int p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int FindBaseFilterOffset(CvBaseImageFilter* p0, byte* p1, int p2, int p3, int p4, int p5);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ReleaseLinearFilter(CvLinearFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitLinearFilter(CvLinearFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitLinearFilter(CvLinearFilter* p0, int p1, int p2, int p3, CvMat* p4, CvPoint p5, int p6, CvScalar p7);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ResetLinearFilter(CvLinearFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvSeq* cvEndWriteSeq(CvSeqWriter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern unsafe bool LoadMatrixFile(CvMatrix* p0, sbyte* p1, sbyte* p2, int p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern unsafe bool ReadMatrixFromStorage(CvMatrix* p0, CvFileStorage* p1, sbyte* p2, int p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    public static extern unsafe bool ReadMatrixFromStorage(CvMatrix* p0, CvFileStorage* p1, sbyte* p2, sbyte* p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe _IplImage* cvCreateImage(CvSize p0, int p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvSetImageROI(_IplImage* p0, CvRect p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe _IplImage* cvCloneImage(_IplImage* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ReleaseSepFilter(CvSepFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitSepFilter(CvSepFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitSepFilter(CvSepFilter* p0, int p1, int p2, int p3, CvMat* p4, CvMat* p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void SetSepFilterKernel(CvSepFilter* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void SetSepFilterScale(CvSepFilter* p0, int p1, int p2, int p3, int p4, double p5);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ResetSepFilter(CvSepFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvMat* cvCreateMatHeader(int p0, int p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe std.exception* AssignException(std.exception* p0, sbyte** p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe std.exception* AssignException(std.exception* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe sbyte* GetExceptionMessage(std.exception* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvSeq* cvCreateSeq(int p0, int p1, int p2, CvMemStorage* p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern double atan2(double p0, double p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void InitBoxFilter(CvBoxFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ReleaseBoxFilter(CvBoxFilter* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void SetBoxFilterRange(CvBoxFilter* p0, CvSlice p1, int p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* memcpy(void* p0, void* p1, uint p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* realloc(void* p0, uint p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* memset(void* p0, int p1, uint p2);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe CvRect cvGetImageROI(_IplImage* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* malloc(uint p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void cvSetZero(void* p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void free(void* p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    public static extern unsafe void* AllocateAligned(uint p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern double sqrt(double p0);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe sbyte* cvSeqPush(CvSeq* p0, void* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe std.NativeRecordD* AssignGmValue(std.NativeRecordD* p0, std.NativeRecordD* p1);
+
+    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* cvCvtSeqToArray(CvSeq* p0, void* p1, CvSlice p2);
+
+    /// <summary>
+    /// A reason of uint.MaxValue means no DllMain call is under way. As with the Win32 loader, 1 is
+    /// process attach and 0 is process detach.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsDllMainActive()
+    {
+        return ((byte)(((__native_dllmain_reason != uint.MaxValue) ? 1 : 0)) != 0);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsDllMainAttach()
+    {
+        return ((byte)((__native_dllmain_reason == 1) ? 1 : 0) != 0);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsDllMainDetach()
+    {
+        return ((byte)((__native_dllmain_reason == 0) ? 1 : 0) != 0);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsVcclritActive()
+    {
+        return ((byte)(((__native_vcclrit_reason != uint.MaxValue) ? 1 : 0)) != 0);
+    }
+
+    /// <summary>
+    /// True outside DllMain, while vcclrit is active, or when the DllMain reason is neither attach
+    /// nor detach.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ShouldSkipCleanup()
+    {
+        return (__native_dllmain_reason == uint.MaxValue) || (__native_vcclrit_reason != uint.MaxValue) || ((__native_dllmain_reason != 1) && (__native_dllmain_reason != 0));
+    }
+
+    internal static unsafe int KeepAliveCookie(void* cookie)
+    {
+        GC.KeepAlive(2147483647);
+        return 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsStartupPending()
+    {
+        return (((((byte)(ov() ? 1 : 0)) != 0) && !hs) || (((((byte)(ow() ? 1 : 0)) != 0) && !hu) && (__native_startup_state == 0)));
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsInitialized()
+    {
+        return ht;
+    }
+
+    internal static void ResetAppExitRegistrations()
+    {
+        AppExitRegistrations = 0;
+    }
+
+    internal static void ResetAppExitGuard()
+    {
+        AppExitGuard = 0;
+    }
+
+    internal static void ResetExitCallbackFlag()
+    {
+        ExitCallbackRegistered = false;
+    }
+
+    internal static void ResetRegistrationProgress()
+    {
+        RegistrationProgressState = (d.Progress.State)0;
+    }
+
+    internal static void ResetInitProgress()
+    {
+        InitProgressState = (d.Progress.State)0;
+    }
+
+    internal static void ResetUnloadProgress()
+    {
+        UnloadProgressState = (d.Progress.State)0;
+    }
+
+    internal static void ResetDomainProgress()
+    {
+        DomainProgressState = (d.Progress.State)0;
+    }
+
+    internal static unsafe void ReportAppDomainInitFailure(d.LanguageSupport* support)
+    {
+        SetHandleTarget((j*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        oz();
+    }
+
+    /// <summary>
+    /// The message is set first, so a failure while registering the handler is reported as an
+    /// unload-registration failure.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe void ReportUnloadRegistrationFailure(d.LanguageSupport* support)
+    {
+        SetHandleTarget((j*)support, "The C++ module failed to load during registration for the unload events.\n");
+        RegisterUnloadHandler(new EventHandler(OnAppDomainExit));
+    }
+
+    internal static void RunAppExitCallback()
+    {
+        _app_exit_callback();
+    }
+
+    /// <summary>
+    /// _cexit runs only while ie is set, and ie is cleared after it. A second call skips it.
+    /// </summary>
+    internal static unsafe int OnUnmanagedExit(void* cookie)
+    {
+        _exit_callback();
+        hs = false;
+        if (ie)
+        {
+            _cexit();
+            __native_startup_state = 0;
+            ie = false;
+        }
+        hu = false;
+        return 0;
+    }
+
+    /// <summary>
+    /// Runs the exit callback at most once for this domain. It needs at least one registration, and
+    /// Interlocked.Exchange lets only the first caller through when several exit events fire.
+    /// </summary>
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [PrePrepareMethod]
+    internal static void OnAppDomainExit(object source, EventArgs arguments)
+    {
+        if ((AppExitRegistrations != 0) && (Interlocked.Exchange(ref AppExitGuard, 1) == 0))
+        {
+            // Only the caller that brings hv down to zero also calls pr, after running its own
+            // callback.
+            var lastDomain = Interlocked.Decrement(ref hv) == 0;
+            _app_exit_callback();
+            if (((byte)(lastDomain ? 1 : 0)) != 0)
+            {
+                pr();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Undoes the hv count taken in InitializeAppDomain. Any exception thrown here is chained onto
+    /// innerException rather than replacing it, so the first failure is still the one reported.
+    /// </summary>
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [DebuggerStepThrough]
+    internal static unsafe void FinishAppExit(d.LanguageSupport* support, global::System.Exception innerException)
+    {
+        try
+        {
+            var lastDomain = Interlocked.Decrement(ref hv) == 0;
+            RunAppExitCallback();
+            if (((byte)(lastDomain ? 1 : 0)) != 0)
+            {
+                pr();
+            }
+        }
+        catch (global::System.Exception exception)
+        {
+            ChainException(innerException, exception);
+        }
+        catch
+        {
+            ChainException(innerException, null);
+        }
+    }
+
+    /// <summary>
+    /// Increments hv and sets registered in the finally of an empty try inside a constrained
+    /// region, so a thread abort cannot fall between the two. The catch blocks undo the count only
+    /// when registered shows it was taken.
+    /// </summary>
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [DebuggerStepThrough]
+    internal static unsafe void InitializeAppDomain(d.LanguageSupport* support)
+    {
+        var registered = false;
+        RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            // The message is stored before any work, so a failure at any point below is reported
+            // with this text.
+            SetHandleTarget((j*)support, "The C++ module failed to load.\n");
+            RuntimeHelpers.PrepareConstrainedRegions();
+            try
+            {
+            }
+            finally
+            {
+                Interlocked.Increment(ref hv);
+                registered = true;
+            }
+            po(support);
+        }
+        catch (global::System.Exception exception)
+        {
+            if (registered)
+            {
+                FinishAppExit(support, exception);
+            }
+            // ReportFailure reads back whatever message was last stored in the handle.
+            ReportFailure(GetHandleTarget((j*)support), exception);
+        }
+        catch
+        {
+            if (registered)
+            {
+                FinishAppExit(support, null);
+            }
+            ReportFailure(GetHandleTarget((j*)support), null);
+        }
+    }
+
+    internal static unsafe d.LanguageSupport* CreateLanguageSupportHandle(d.LanguageSupport* support)
+    {
+        AllocateHandle((j*)support);
+        return support;
+    }
+
+    internal static unsafe void FreeLanguageSupportHandle(d.LanguageSupport* support)
+    {
+        FreeHandle((j*)support);
+    }
+
+    /// <summary>
+    /// Allocates a GCHandle with no target and stores its value in the slot as one 32-bit int.
+    /// SetHandleTarget and GetHandleTarget later read that value back from the slot.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe j* AllocateHandle(j* slot)
+    {
+        var handle = (global::System.IntPtr)GCHandle.Alloc(null);
+        *(int*)slot = (int)handle.ToPointer();
+        return slot;
+    }
+
+    /// <summary>
+    /// Frees the handle and zeroes the slot. Call it once per AllocateHandle; the handle must not
+    /// be used through the slot after this.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe void FreeHandle(j* slot)
+    {
+        var pointer = new global::System.IntPtr(*(int*)slot);
+        var handle = (GCHandle)pointer;
+        handle.Free();
+        *(int*)slot = 0;
+    }
+
+    /// <summary>
+    /// Replaces the handle's target. The text stored here is what ReportFailure later reads back
+    /// through GetHandleTarget.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe j* SetHandleTarget(j* slot, string t)
+    {
+        var pointer = new global::System.IntPtr(*(int*)slot);
+        var handle = (GCHandle)pointer;
+        handle.Target = t;
+        return slot;
+    }
+
+    internal static unsafe string GetHandleTarget(j* slot)
+    {
+        var pointer = new global::System.IntPtr(*(int*)slot);
+        var handle = (GCHandle)pointer;
+        return (string)handle.Target;
+    }
+
+    [SpecialName]
+    internal static unsafe std._Container_base_aux* AssignContainerBase(std._Container_base_aux* target, std._Container_base_aux* source)
+    {
+        return target;
+    }
+
+    /// <summary>
+    /// The message string lies 12 bytes into the error object. GetRuntimeErrorWhat reads the same
+    /// offset.
+    /// </summary>
+    internal static unsafe sbyte* GetLogicErrorWhat(std.logic_error* error)
+    {
+        var message = GetStringData((std.StringHolder*)(((nint)error) + 12));
+        return message;
+    }
+
+    internal static unsafe sbyte* GetRuntimeErrorWhat(std.runtime_error* error)
+    {
+        var message = GetStringData((std.StringHolder*)(((nint)error) + 12));
+        return message;
+    }
+
+    /// <summary>
+    /// A registration that fails aborts the process instead of running on without the exit routine.
+    /// </summary>
+    internal static unsafe void _AtModuleExit_m(delegate*<void> pf)
+    {
+        if (_atexit_m_appdomain(pf) != 0)
+        {
+            abort();
+        }
+    }
+
+    internal static unsafe std._Fac_node* InitFacNode(std._Fac_node* node, std._Fac_node* _Nextarg, std.locale.facet* _Facptrarg)
+    {
+        *(std._Fac_node**)node = _Nextarg;
+        *(std.locale.facet**)(((nint)node) + 4) = _Facptrarg;
+        return node;
+    }
+
+    /// <summary>
+    /// The lock is taken in the finally of an empty try, together with setting locked, so the outer
+    /// finally releases it only when it was really taken.
+    /// </summary>
+    internal static unsafe void _Fac_tidy_m()
+    {
+        var lockId = 0;
+        var locked = false;
+        RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            RuntimeHelpers.PrepareConstrainedRegions();
+            try
+            {
+            }
+            finally
+            {
+                AcquireLock(lockId);
+                locked = true;
+            }
+            // Pops nodes from the head: kd moves to the next node before the current one is
+            // released with flag 1, which also deletes it. kd is null when the loop ends.
+            while (kd != null)
+            {
+                var node = kd;
+                kd = *(std._Fac_node**)kd;
+                ReleaseFacNode(node, 1);
+            }
+        }
+        finally
+        {
+            if (locked)
+            {
+                ReleaseLock(lockId);
+            }
+        }
+    }
+
+    internal static unsafe void* ReleaseFacNode(std._Fac_node* node, uint flags)
+    {
+        qu(node);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)node);
+        }
+        return (void*)node;
+    }
+
+    /// <summary>
+    /// The first facet, found when the list is empty, registers _Fac_tidy_m for module exit, so
+    /// every node pushed after it is freed then.
+    /// </summary>
+    internal static unsafe void RegisterFacet(std.locale.facet* facet)
+    {
+        if (kd == null)
+        {
+            _AtModuleExit_m(&_Fac_tidy_m);
+        }
+        // Node layout is a next pointer at offset 0 and a facet pointer at offset 4, 8 bytes in
+        // all. The new node becomes the head.
+        var node = (std._Fac_node*)@new(8);
+        var constructed = false;
+        std._Fac_node* result;
+        try
+        {
+            if (node != null)
+            {
+                *(std._Fac_node**)node = kd;
+                *(std.locale.facet**)(((nint)node) + 4) = facet;
+                result = node;
+            }
+            else
+            {
+                result = null;
+            }
+            // constructed is set only after the node is filled, so the finally deletes the node
+            // only when filling threw.
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)node);
+            }
+        }
+        kd = result;
+    }
+
+    [SpecialName]
+    internal static unsafe std.NativeRecordA* AssignBd(std.NativeRecordA* target, std.NativeRecordA* source)
+    {
+        return target;
+    }
+
+    /// <summary>
+    /// Turns the stored pointer back into a GCHandle. Returns null when nothing is stored.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe ValueType GetThreadData()
+    {
+        if (ThreadDataHandle != null)
+        {
+            var handle = new global::System.IntPtr(ThreadDataHandle);
+            return (global::System.ValueType)GCHandle.FromIntPtr(handle);
+        }
+        return null;
+    }
+
+    [DebuggerStepThrough]
+    internal static unsafe void SetThreadData(object value)
+    {
+        ThreadDataHandle = null;
+        rb(value);
+    }
+
+    [DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasThreadData()
+    {
+        return ((byte)((rc() != null) ? 1 : 0) != 0);
+    }
+
+    /// <summary>
+    /// Counts nested entries. The lock object is created only on an entry that finds no thread
+    /// data, and the count restarts from zero there.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe void EnterThreadScope()
+    {
+        if (!((byte)(HasThreadData() ? 1 : 0) != 0))
+        {
+            var lockObject = new object();
+            ThreadDataHandle = null;
+            rb(lockObject);
+            ThreadDataRefCount = 0;
+        }
+        ThreadDataRefCount = ThreadDataRefCount + 1;
+    }
+
+    /// <summary>
+    /// rd runs when the count returns to zero, so every exit must match exactly one earlier entry.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static void ExitThreadScope()
+    {
+        ThreadDataRefCount = ThreadDataRefCount - 1;
+        if (ThreadDataRefCount == 0)
+        {
+            rd();
+        }
+    }
+
+    [DebuggerStepThrough]
+    internal static void LockThreadData()
+    {
+        Monitor.Enter(rc());
+    }
+
+    [DebuggerStepThrough]
+    internal static void UnlockThreadData()
+    {
+        Monitor.Exit(rc());
+    }
+
+    /// <summary>
+    /// Locks only when thread data exists. The result tells the caller whether a matching unlock is
+    /// owed.
+    /// </summary>
+    [DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool TryLockThreadData()
+    {
+        var locked = false;
+        if (((byte)(HasThreadData() ? 1 : 0) != 0))
+        {
+            Monitor.Enter(rc());
+            locked = true;
+        }
+        return locked;
+    }
+
+    [DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool TryUnlockThreadData()
+    {
+        var unlocked = false;
+        if (((byte)(HasThreadData() ? 1 : 0) != 0))
+        {
+            Monitor.Exit(rc());
+            unlocked = true;
+        }
+        return unlocked;
+    }
+
+    [DebuggerStepThrough]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool EnsureThreadScope()
+    {
+        EnterThreadScope();
+        return HasThreadData();
+    }
+
+    [DebuggerStepThrough]
+    internal static void LeaveThreadScope()
+    {
+        ThreadDataRefCount = ThreadDataRefCount - 1;
+        if (ThreadDataRefCount == 0)
+        {
+            rd();
+        }
+    }
+
+    /// <summary>
+    /// 128 bytes hold 32 four-byte function pointers. Begin and end are stored encoded and start
+    /// equal, meaning an empty list, and lp records the 32-entry capacity. Returns 1 only when
+    /// EnsureThreadScope reports thread data; otherwise nothing is allocated and 0 is returned.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe int _initatexit_m()
+    {
+        var expected = true;
+        var result = 0;
+        if (((byte)((EnsureThreadScope() == expected) ? 1 : 0) != 0))
+        {
+            var buffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            lq = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+            lr = lq;
+            lp = 32;
+            result = 1;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Same layout for the domain list, but it returns 1 even when nothing was allocated.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe int _initatexit_app_domain()
+    {
+        var expected = true;
+        if (((byte)((EnsureThreadScope() == expected) ? 1 : 0) != 0))
+        {
+            var buffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+            __onexitend_app_domain = __onexitbegin_app_domain;
+            __exit_list_size_app_domain = 32;
+        }
+        return 1;
+    }
+
+    [DebuggerStepThrough]
+    internal static ModuleHandle GetThisModuleHandle()
+    {
+        return typeof(d.ThisModule).Module.ModuleHandle;
+    }
+
+    /// <summary>
+    /// The pointer value is used as a metadata token and resolved in this module, so it must carry
+    /// a method token from this module, not an address.
+    /// </summary>
+    [DebuggerStepThrough]
+    internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
+    {
+        global::System.IntPtr pointer;
+        global::System.RuntimeMethodHandle method;
+        var module = GetThisModuleHandle();
+        method = module.ResolveMethodHandle((int)methodToken);
+        pointer = method.GetFunctionPointer();
+        return (delegate*<void*>)pointer.ToPointer();
+    }
+
+    internal static unsafe std._Aux_cont* InitAuxCont(std._Aux_cont* cont, std._Container_base_aux* _Pcont)
+    {
+        *(std._Container_base_aux**)cont = _Pcont;
+        return cont;
+    }
+
+    internal static unsafe std._Container_base_aux* GetAuxContBase(std._Aux_cont* cont)
+    {
+        var container = *(std._Container_base_aux**)cont;
+        return container;
+    }
+
+    internal static unsafe std._Container_base_aux* AssignContainerBase(std._Container_base_aux* container)
+    {
+        return container;
+    }
+
+    internal static unsafe void ReleaseContainerBase(std._Container_base_aux* container)
+    {
+    }
+
+    /// <summary>
+    /// Clearing the first word unbinds the iterator, so later checked use goes to
+    /// _invalid_parameter_noinfo.
+    /// </summary>
+    internal static unsafe std._Iterator_base_aux* ResetIteratorBase(std._Iterator_base_aux* iterator)
+    {
+        *(int*)iterator = 0;
+        return iterator;
+    }
+
+    /// <summary>
+    /// Binding copies the container's first word into the iterator's first word. Equality of
+    /// iterators rests on this copy.
+    /// </summary>
+    internal static unsafe void InitIteratorBase(std._Iterator_base_aux* iterator, std._Container_base_aux* _Pcont)
+    {
+        *(int*)iterator = *(int*)_Pcont;
+    }
+
+    /// <summary>
+    /// Compares only the container words: equal means both iterators belong to the same container.
+    /// Positions are compared by the callers.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IteratorEquals(std._Iterator_base_aux* iterator, std._Iterator_base_aux* _Other)
+    {
+        var result = ((((uint)(*(int*)iterator)) == ((uint)(*(int*)_Other))) ? 1 : 0) != 0;
+        return result;
+    }
+
+    /// <summary>
+    /// A zero first word means the iterator is bound to no container, and every checked operation
+    /// rejects it.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IteratorIsValid(std._Iterator_base_aux* iterator)
+    {
+        var result = (((*(int*)iterator) != 0) ? 1 : 0) != 0;
+        return result;
+    }
+
+    internal static unsafe void* @new(uint size, void* _Where)
+    {
+        var where = _Where;
+        return where;
+    }
+
+    internal static unsafe void delete(void* pointer, void* where)
+    {
+    }
+
+    /// <summary>
+    /// Zeroes both header words, so a default image reads as not loaded until something is stored
+    /// in it.
+    /// </summary>
+    internal static unsafe CvImage* ConstructImage(CvImage* image)
+    {
+        *(int*)image = 0;
+        *(int*)(((nint)image) + 4) = 0;
+        return image;
+    }
+
+    /// <summary>
+    /// Zeroes the header words before loading. If the load fails, the image still reads as not
+    /// loaded.
+    /// </summary>
+    internal static unsafe CvImage* ConstructImage(CvImage* image, sbyte* filename, sbyte* imgname, int color)
+    {
+        *(int*)image = 0;
+        *(int*)(((nint)image) + 4) = 0;
+        LoadImageFile(image, filename, imgname, color);
+        return image;
+    }
+
+    internal static unsafe CvImage* ConstructImage(CvImage* image, CvFileStorage* fs, sbyte* mapname, sbyte* imgname)
+    {
+        *(int*)image = 0;
+        *(int*)(((nint)image) + 4) = 0;
+        ReadImageFromStorage(image, fs, mapname, imgname);
+        return image;
+    }
+
+    internal static unsafe CvImage* ConstructImage(CvImage* image, CvFileStorage* fs, sbyte* seqname, int idx)
+    {
+        *(int*)image = 0;
+        *(int*)(((nint)image) + 4) = 0;
+        ReadImageFromStorage(image, fs, seqname, idx);
+        return image;
+    }
+
+    internal static unsafe void ReleaseImage(CvImage* image)
+    {
+        sh(image);
+    }
+
+    internal static unsafe void DisposeImage(CvImage* image)
+    {
+        sh(image);
+    }
+
+    /// <summary>
+    /// Loaded means the first word, the IplImage pointer used by every ROI and COI call here, is
+    /// nonzero. Those calls pass that pointer on without checking it.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsImageLoaded(CvImage* image)
+    {
+        var result = (((*(int*)image) != 0) ? 1 : 0) != 0;
+        return result;
+    }
+
+    internal static unsafe void SetImageRoi(CvImage* image, CvRect roi)
+    {
+        cvSetImageROI(*(_IplImage**)image, roi);
+    }
+
+    internal static unsafe void ResetImageRoi(CvImage* image)
+    {
+        cvResetImageROI(*(_IplImage**)image);
+    }
+
+    internal static unsafe void SetImageCoi(CvImage* image, int coi)
+    {
+        cvSetImageCOI(*(_IplImage**)image, coi);
+    }
+
+    internal static unsafe _IplImage* GetIplImage(CvImage* image)
+    {
+        var result = *(_IplImage**)image;
+        return result;
+    }
+
+    internal static unsafe _IplImage* GetIplImageHandle(CvImage* image)
+    {
+        var result = *(_IplImage**)image;
+        return result;
+    }
+
+    /// <summary>
+    /// A zero header pointer makes IsMatrixValid report false.
+    /// </summary>
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix)
+    {
+        *(int*)matrix = 0;
+        return matrix;
+    }
+
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, int rows, int cols, int type)
+    {
+        *(CvMat**)matrix = cvCreateMat(rows, cols, type);
+        return matrix;
+    }
+
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, int rows, int cols, int type, CvMat* hdr, void* data, int step)
+    {
+        *(CvMat**)matrix = cvInitMatHeader(hdr, rows, cols, type, data, step);
+        return matrix;
+    }
+
+    /// <summary>
+    /// The header is created without data. cvSetData then points it at the caller's buffer, which
+    /// the caller still owns and must keep alive as long as the matrix uses it.
+    /// </summary>
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, int rows, int cols, int type, void* data, int step)
+    {
+        *(CvMat**)matrix = cvCreateMatHeader(rows, cols, type);
+        cvSetData(*(void**)matrix, data, step);
+        return matrix;
+    }
+
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, CvMat* m)
+    {
+        *(CvMat**)matrix = m;
+        return matrix;
+    }
+
+    /// <summary>
+    /// Copies the source's header pointer into this matrix, then passes this matrix to th.
+    /// </summary>
+    [SpecialName]
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, CvMatrix* m)
+    {
+        *(int*)matrix = *(int*)m;
+        th(matrix);
+        return matrix;
+    }
+
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, sbyte* filename, sbyte* matname, int color)
+    {
+        *(int*)matrix = 0;
+        LoadMatrixFile(matrix, filename, matname, color);
+        return matrix;
+    }
+
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, CvFileStorage* fs, sbyte* mapname, sbyte* matname)
+    {
+        *(int*)matrix = 0;
+        ReadMatrixFromStorage(matrix, fs, mapname, matname);
+        return matrix;
+    }
+
+    internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, CvFileStorage* fs, sbyte* seqname, int idx)
+    {
+        *(int*)matrix = 0;
+        ReadMatrixFromStorage(matrix, fs, seqname, idx);
+        return matrix;
+    }
+
+    internal static unsafe void ReleaseMatrix(CvMatrix* matrix)
+    {
+        ti(matrix);
+    }
+
+    /// <summary>
+    /// ti runs on the old header before the new pointer is stored. th runs on the new header only
+    /// when add_ref is set.
+    /// </summary>
+    internal static unsafe void AssignMatrix(CvMatrix* matrix, CvMat* m, [MarshalAs(UnmanagedType.U1)] bool add_ref)
+    {
+        ti(matrix);
+        *(CvMat**)matrix = m;
+        if (add_ref)
+        {
+            th(matrix);
+        }
+    }
+
+    internal static unsafe void DisposeMatrix(CvMatrix* matrix)
+    {
+        ti(matrix);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsMatrixValid(CvMatrix* matrix)
+    {
+        var result = (((*(int*)matrix) != 0) ? 1 : 0) != 0;
+        return result;
+    }
+
+    internal static unsafe void SetMatrixData(CvMatrix* matrix, void* data, int step)
+    {
+        cvSetData(*(void**)matrix, data, step);
+    }
+
+    internal static unsafe CvMat* GetMat(CvMatrix* matrix)
+    {
+        var result = *(CvMat**)matrix;
+        return result;
+    }
+
+    internal static unsafe CvMat* GetMatHeader(CvMatrix* matrix)
+    {
+        var result = *(CvMat**)matrix;
+        return result;
+    }
+
+    /// <summary>
+    /// The source goes through th before the target goes through ti. When matrix and _m are the
+    /// same object, both calls act on one header, so this order must stay as it is.
+    /// </summary>
+    internal static unsafe CvMatrix* AssignMatrixFrom(CvMatrix* matrix, CvMatrix* _m)
+    {
+        th(_m);
+        ti(matrix);
+        *(int*)matrix = *(int*)_m;
+        var result = (CvMatrix*)matrix;
+        return result;
+    }
+
+    internal static unsafe int GetFilterAnchorX(CvBaseImageFilter* filter)
+    {
+        var result = *(int*)(((nint)filter) + 16);
+        return result;
+    }
+
+    internal static unsafe int GetFilterAnchorY(CvBaseImageFilter* filter)
+    {
+        var result = *(int*)(((nint)filter) + 20);
+        return result;
+    }
+
+    internal static unsafe int GetFilterFlags(CvBaseImageFilter* filter)
+    {
+        var result = *(int*)(((nint)filter) + 24);
+        return result;
+    }
+
+    /// <summary>
+    /// The span is the word at 172 minus the word at 168.
+    /// </summary>
+    internal static unsafe int GetFilterSpan(CvBaseImageFilter* filter)
+    {
+        var result = *(int*)(((nint)filter) + 172) - *(int*)(((nint)filter) + 168);
+        return result;
+    }
+
+    /// <summary>
+    /// Same flag rule as the other Delete methods: the filter's members are always released, but
+    /// its memory is deleted only when bit 1 is set. Pass 0 for a filter that lives inside other
+    /// memory.
+    /// </summary>
+    internal static unsafe void* DeleteBaseFilter(CvBaseImageFilter* filter, uint flags)
+    {
+        ReleaseBaseFilter(filter);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)filter);
+        }
+        var result = (void*)filter;
+        return result;
+    }
+
+    internal static unsafe CvMat* GetSepKernelX(CvSepFilter* filter)
+    {
+        var result = *(CvMat**)(((nint)filter) + 184);
+        return result;
+    }
+
+    internal static unsafe CvMat* GetSepKernelY(CvSepFilter* filter)
+    {
+        var result = *(CvMat**)(((nint)filter) + 188);
+        return result;
+    }
+
+    internal static unsafe int GetSepAnchorX(CvSepFilter* filter)
+    {
+        var result = *(int*)(((nint)filter) + 192);
+        return result;
+    }
+
+    internal static unsafe int GetSepAnchorY(CvSepFilter* filter)
+    {
+        var result = *(int*)(((nint)filter) + 196);
+        return result;
+    }
+
+    /// <summary>
+    /// um copies the base filter fields, then the four separable-filter words at 184 to 196 are
+    /// copied by offset. Copying a word copies a pointer, not the matrix it points to.
+    /// </summary>
+    internal static unsafe CvSepFilter* AssignSepFilter(CvSepFilter* target, CvSepFilter* source)
+    {
+        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
+        *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
+        *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
+        *(int*)(((nint)target) + 196) = *(int*)(((nint)source) + 196);
+        var result = (CvSepFilter*)target;
+        return result;
+    }
+
+    internal static unsafe void* DeleteSepFilter(CvSepFilter* filter, uint flags)
+    {
+        ReleaseSepFilter(filter);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)filter);
+        }
+        var result = (void*)filter;
+        return result;
+    }
+
+    internal static unsafe CvMat* GetLinearKernel(CvLinearFilter* filter)
+    {
+        var result = *(CvMat**)(((nint)filter) + 184);
+        return result;
+    }
+
+    internal static unsafe byte* GetLinearData(CvLinearFilter* filter)
+    {
+        var result = *(byte**)(((nint)filter) + 188);
+        return result;
+    }
+
+    internal static unsafe int GetLinearAnchor(CvLinearFilter* filter)
+    {
+        var result = *(int*)(((nint)filter) + 192);
+        return result;
+    }
+
+    internal static unsafe CvLinearFilter* AssignLinearFilter(CvLinearFilter* target, CvLinearFilter* source)
+    {
+        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
+        *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
+        *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
+        var result = (CvLinearFilter*)target;
+        return result;
+    }
+
+    internal static unsafe void* DeleteLinearFilter(CvLinearFilter* filter, uint flags)
+    {
+        ReleaseLinearFilter(filter);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)filter);
+        }
+        var result = (void*)filter;
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool GetBoxNormalize(CvBoxFilter* filter)
+    {
+        var result = (((*(byte*)(((nint)filter) + 192)) != 0) ? 1 : 0) != 0;
+        return result;
+    }
+
+    internal static unsafe double GetBoxScale(CvBoxFilter* filter)
+    {
+        var result = *(double*)(((nint)filter) + 200);
+        return result;
+    }
+
+    internal static unsafe byte* GetBoxData(CvBoxFilter* filter)
+    {
+        var result = *(byte**)(((nint)filter) + 184);
+        return result;
+    }
+
+    /// <summary>
+    /// Returns the address of the field at 188, not the value stored there, so a caller can write
+    /// through it.
+    /// </summary>
+    internal static unsafe int* GetBoxDataPtr(CvBoxFilter* filter)
+    {
+        var result = (int*)(((nint)filter) + 188);
+        return result;
+    }
+
+    /// <summary>
+    /// The base fields are copied by um, then the box fields by offset. The double at 200 sits on
+    /// an 8-byte boundary, so bytes 193 to 199 lie between fields and are not copied.
+    /// </summary>
+    internal static unsafe CvBoxFilter* AssignBoxFilter(CvBoxFilter* target, CvBoxFilter* source)
+    {
+        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
+        *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
+        *(byte*)(((nint)target) + 192) = *(byte*)(((nint)source) + 192);
+        *(double*)(((nint)target) + 200) = *(double*)(((nint)source) + 200);
+        var result = (CvBoxFilter*)target;
+        return result;
+    }
+
+    internal static unsafe void* DeleteBoxFilter(CvBoxFilter* filter, uint flags)
+    {
+        ReleaseBoxFilter(filter);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)filter);
+        }
+        var result = (void*)filter;
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool GetLaplaceFlagA(CvLaplaceFilter* filter)
+    {
+        var result = (((*(byte*)(((nint)filter) + 201)) != 0) ? 1 : 0) != 0;
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool GetLaplaceFlagB(CvLaplaceFilter* filter)
+    {
+        var result = (((*(byte*)(((nint)filter) + 200)) != 0) ? 1 : 0) != 0;
+        return result;
+    }
+
+    /// <summary>
+    /// Reuses the separable-filter copy for offsets up to 196, then adds the two flag bytes at 200
+    /// and 201.
+    /// </summary>
+    internal static unsafe CvLaplaceFilter* AssignLaplaceFilter(CvLaplaceFilter* target, CvLaplaceFilter* source)
+    {
+        AssignSepFilter((CvSepFilter*)target, (CvSepFilter*)source);
+        *(byte*)(((nint)target) + 200) = *(byte*)(((nint)source) + 200);
+        *(byte*)(((nint)target) + 201) = *(byte*)(((nint)source) + 201);
+        var result = (CvLaplaceFilter*)target;
+        return result;
+    }
+
+    internal static unsafe void* DeleteLaplaceFilter(CvLaplaceFilter* filter, uint flags)
+    {
+        ReleaseLaplaceFilter(filter);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)filter);
+        }
+        var result = (void*)filter;
+        return result;
+    }
+
+    internal static unsafe CvMat* GetMorphKernel(CvMorphology* morphology)
+    {
+        var result = *(CvMat**)(((nint)morphology) + 192);
+        return result;
+    }
+
+    internal static unsafe int GetMorphAnchorX(CvMorphology* morphology)
+    {
+        var result = *(int*)(((nint)morphology) + 196);
+        return result;
+    }
+
+    internal static unsafe int GetMorphIterations(CvMorphology* morphology)
+    {
+        var result = *(int*)(((nint)morphology) + 200);
+        return result;
+    }
+
+    internal static unsafe byte* GetMorphData(CvMorphology* morphology)
+    {
+        var result = *(byte**)(((nint)morphology) + 184);
+        return result;
+    }
+
+    internal static unsafe int GetMorphSize(CvMorphology* morphology)
+    {
+        var result = *(int*)(((nint)morphology) + 188);
+        return result;
+    }
+
+    internal static unsafe CvMorphology* AssignMorphology(CvMorphology* target, CvMorphology* source)
+    {
+        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
+        *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
+        *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
+        *(int*)(((nint)target) + 196) = *(int*)(((nint)source) + 196);
+        *(int*)(((nint)target) + 200) = *(int*)(((nint)source) + 200);
+        var result = (CvMorphology*)target;
+        return result;
+    }
+
+    internal static unsafe void* DeleteMorphology(CvMorphology* morphology, uint flags)
+    {
+        ReleaseMorphology(morphology);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)morphology);
+        }
+        var result = (void*)morphology;
+        return result;
+    }
+
+    /// <summary>
+    /// Gives a blob its starting values and its own memory storage holding one point sequence. The
+    /// ints at 0 and 32 start at -1. The doubles at 80 and 96 start at the largest int value, and
+    /// every other numeric field starts at zero. The storage is created before the sequence because
+    /// the sequence is allocated inside it. The cvCreateSeq arguments are flags 12, an 88-byte
+    /// header and 8-byte elements, the size of one CvPoint of two ints. A storage block size of 0
+    /// asks OpenCV for its default.
+    /// </summary>
+    internal static unsafe CBlob* InitBlob(CBlob* blob)
+    {
+        *(int*)blob = -1;
+        *(int*)(((nint)blob) + 4) = 0;
+        *(double*)(((nint)blob) + 8) = 0.0;
+        *(double*)(((nint)blob) + 16) = 0.0;
+        *(int*)(((nint)blob) + 32) = -1;
+        *(double*)(((nint)blob) + 80) = 2147483647.0;
+        *(double*)(((nint)blob) + 88) = 0.0;
+        *(double*)(((nint)blob) + 96) = 2147483647.0;
+        *(double*)(((nint)blob) + 104) = 0.0;
+        *(double*)(((nint)blob) + 40) = 0.0;
+        *(double*)(((nint)blob) + 48) = 0.0;
+        *(double*)(((nint)blob) + 56) = 0.0;
+        *(double*)(((nint)blob) + 64) = 0.0;
+        *(double*)(((nint)blob) + 72) = 0.0;
+        *(double*)(((nint)blob) + 112) = 0.0;
+        *(double*)(((nint)blob) + 120) = 0.0;
+        *(double*)(((nint)blob) + 24) = 0.0;
+        *(CvMemStorage**)(((nint)blob) + 128) = cvCreateMemStorage(0);
+        *(CvSeq**)(((nint)blob) + 132) = cvCreateSeq(12, 88, 8, *(CvMemStorage**)(((nint)blob) + 128));
+        return blob;
+    }
+
+    /// <summary>
+    /// Clears the sequence before releasing the storage it lives in. In the other order, the clear
+    /// would touch memory that is already released.
+    /// </summary>
+    internal static unsafe void ReleaseBlob(CBlob* blob)
+    {
+        cvClearSeq(*(CvSeq**)(((nint)blob) + 132));
+        cvReleaseMemStorage((CvMemStorage**)(((nint)blob) + 128));
+    }
+
+    /// <summary>
+    /// Empties the point sequence but keeps the storage, so the blob can be refilled without a new
+    /// cvCreateMemStorage.
+    /// </summary>
+    internal static unsafe void ClearBlobSequence(CBlob* blob)
+    {
+        cvClearSeq(*(CvSeq**)(((nint)blob) + 132));
+    }
+
+    internal static unsafe std.PointIterator* BeginVector(std.BlobVectorHeader* vector, std.PointIterator* iterator)
+    {
+        InitIterator(iterator, *(CvPoint**)(((nint)vector) + 12), (std._Container_base_aux*)vector);
+        var result = (std.PointIterator*)iterator;
+        return result;
+    }
+
+    internal static unsafe std.PointIterator* EndVector(std.BlobVectorHeader* vector, std.PointIterator* iterator)
+    {
+        InitIterator(iterator, *(CvPoint**)(((nint)vector) + 16), (std._Container_base_aux*)vector);
+        var result = (std.PointIterator*)iterator;
+        return result;
+    }
+
+    internal static unsafe std.PointIterator* ResetIterator(std.PointIterator* iterator)
+    {
+        ResetPointerIterator((std.PointIteratorBase*)iterator);
+        return iterator;
+    }
+
+    internal static unsafe CvPoint* GetIteratorValue(std.PointIterator* iterator)
+    {
+        var value = DerefPointerIterator((std.PointIteratorBase*)iterator);
+        return value;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IteratorNotEqual(std.PointIteratorBase* iterator, std.PointIteratorBase* _Right)
+    {
+        var result = ((!(PointerIteratorEquals((std.PointIteratorBase*)iterator, (std.PointIteratorBase*)_Right))) ? 1 : 0) != 0;
+        return result;
+    }
+
+    internal static unsafe void ClearVector(std.ds* vector)
+    {
+        wy((std.dt*)vector);
+    }
+
+    /// <summary>
+    /// Frees the buffer only when the first pointer is set, then zeroes all three pointers, so a
+    /// second call does nothing.
+    /// </summary>
+    internal static unsafe void ResetVectorStorage(std.BlobVectorHeader* vector)
+    {
+        if ((*(int*)(((nint)vector) + 12)) != 0)
+        {
+            DestroyRange(vector, *(CvPoint**)(((nint)vector) + 12), *(CvPoint**)(((nint)vector) + 16));
+            // The count passed on is the byte span from the first pointer to the capacity end
+            // divided by 8. Example: 80 bytes is 10 points.
+            FreeVectorBuffer((std.NativeRecordB*)(((nint)vector) + 8), *(CvPoint**)(((nint)vector) + 12), (uint)((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12)) >> 3));
+        }
+        *(int*)(((nint)vector) + 12) = 0;
+        *(int*)(((nint)vector) + 16) = 0;
+        *(int*)(((nint)vector) + 20) = 0;
+    }
+
+    internal static unsafe std.NativeRecordB* GetAllocator(std.NativeRecordB* allocator)
+    {
+        return allocator;
+    }
+
+    [SpecialName]
+    internal static unsafe std.NativeRecordB* AssignAllocator(std.NativeRecordB* target, std.NativeRecordB* source)
+    {
+        return target;
+    }
+
+    internal static unsafe std.PointIterator* InitIterator(std.PointIterator* iterator, CvPoint* _Ptr, std._Container_base_aux* _Pvector)
+    {
+        ResetPointerIterator((std.PointIteratorBase*)iterator, _Ptr, _Pvector);
+        return iterator;
+    }
+
+    internal static unsafe std.PointIterator* AdvanceIterator(std.PointIterator* iterator)
+    {
+        IncrementPointerIterator((std.PointIteratorBase*)iterator);
+        var result = (std.PointIterator*)iterator;
+        return result;
+    }
+
+    internal static unsafe std.PointIterator* OffsetIterator(std.PointIterator* iterator, int _Off)
+    {
+        OffsetPointerIterator((std.PointIteratorBase*)iterator, _Off);
+        var result = (std.PointIterator*)iterator;
+        return result;
+    }
+
+    internal static unsafe std.PointIterator* OffsetIteratorBack(std.PointIterator* iterator, int _Off)
+    {
+        var result = OffsetIterator(iterator, -(_Off));
+        return result;
+    }
+
+    internal static unsafe std.PointIteratorBase* ResetPointerIterator(std.PointIteratorBase* iterator)
+    {
+        ResetIterBase((std.du*)iterator);
+        *(int*)(((nint)iterator) + 4) = 0;
+        return iterator;
+    }
+
+    /// <summary>
+    /// Dereferencing needs a bound iterator and a position strictly before the vector's end.
+    /// Construction allows the end itself; dereferencing does not.
+    /// </summary>
+    internal static unsafe CvPoint* DerefPointerIterator(std.PointIteratorBase* iterator)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        var value = *(CvPoint**)(((nint)iterator) + 4);
+        return value;
+    }
+
+    /// <summary>
+    /// An unbound iterator, or two from different vectors, goes to _invalid_parameter_noinfo before
+    /// the positions are compared.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool PointerIteratorEquals(std.PointIteratorBase* iterator, std.PointIteratorBase* _Right)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        var result = ((((uint)(*(int*)(((nint)iterator) + 4))) == ((uint)(*(int*)(((nint)_Right) + 4)))) ? 1 : 0) != 0;
+        return result;
+    }
+
+    internal static unsafe std.du* ResetIterBase(std.du* iterator)
+    {
+        ResetIterBaseTwo((std.dv*)iterator);
+        return iterator;
+    }
+
+    internal static unsafe std.dv* ResetIterBaseTwo(std.dv* iterator)
+    {
+        ResetIteratorBase((std._Iterator_base_aux*)iterator);
+        return iterator;
+    }
+
+    /// <summary>
+    /// Sets up an empty point vector with room for _Capacity points. The three pointers are zeroed
+    /// first, so a capacity of 0 leaves the vector empty and returns false. On allocation, the used
+    /// end starts at the first pointer and the capacity end is 8 bytes per point further on.
+    /// Example: 10 points allocated at address 1000 give a used end of 1000 and a capacity end of
+    /// 1080.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ReserveVector(std.BlobVectorHeader* vector, uint _Capacity)
+    {
+        *(int*)(((nint)vector) + 12) = 0;
+        *(int*)(((nint)vector) + 16) = 0;
+        *(int*)(((nint)vector) + 20) = 0;
+        bool reserved;
+        if (_Capacity == 0)
+        {
+            reserved = false;
+        }
+        else
+        {
+            // A request above the accepted maximum goes to xr instead of allocating.
+            if (GetVectorCapacity((std.BlobVectorHeader*)vector) < _Capacity)
+            {
+                xr();
+            }
+            else
+            {
+                *(CvPoint**)(((nint)vector) + 12) = AllocatePoints((std.NativeRecordB*)(((nint)vector) + 8), _Capacity);
+                *(int*)(((nint)vector) + 16) = *(int*)(((nint)vector) + 12);
+                *(int*)(((nint)vector) + 20) = *(int*)(((nint)vector) + 12) + (int)_Capacity * 8;
+            }
+            reserved = true;
+        }
+        return reserved;
+    }
+
+    internal static unsafe void DestroyRange(std.BlobVectorHeader* vector, CvPoint* _First, CvPoint* _Last)
+    {
+        xx(_First, _Last, (std.NativeRecordB*)(((nint)vector) + 8));
+    }
+
+    /// <summary>
+    /// Returns one past the last filled point: _Ptr plus 8 bytes per point. Example: 5 points from
+    /// address 1000 end at 1040.
+    /// </summary>
+    internal static unsafe CvPoint* FillRange(std.BlobVectorHeader* vector, CvPoint* _Ptr, uint _Count, CvPoint* _Val)
+    {
+        xy(_Ptr, _Count, _Val, (std.NativeRecordB*)(((nint)vector) + 8));
+        var end = (CvPoint*)(((nint)_Ptr) + _Count * 8);
+        return end;
+    }
+
+    internal static unsafe void FreeVectorBuffer(std.NativeRecordB* allocator, CvPoint* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe void FreeAuxBuffer(std.AuxAllocator* allocator, std._Aux_cont* _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    /// <summary>
+    /// Binds the iterator to a vector. _Ptr must lie between the vector's first pointer at offset
+    /// 12 and its end at offset 16, both included, so one past the last point is accepted. A null
+    /// vector, or a pointer outside that span, goes to _invalid_parameter_noinfo.
+    /// </summary>
+    internal static unsafe std.PointIteratorBase* ResetPointerIterator(std.PointIteratorBase* iterator, CvPoint* _Ptr, std._Container_base_aux* _Pvector)
+    {
+        ResetIterBase((std.du*)iterator);
+        if ((_Pvector == null) || ((uint)(*(int*)(((nint)_Pvector) + 12))) > ((nuint)_Ptr) || !((nuint)_Ptr <= (uint)(*(int*)(((nint)_Pvector) + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        // The container is recorded before the position, and the position is always stored, even
+        // after _invalid_parameter_noinfo returns.
+        InitIteratorBase((std._Iterator_base_aux*)iterator, (std._Container_base_aux*)_Pvector);
+        *(CvPoint**)(((nint)iterator) + 4) = _Ptr;
+        return iterator;
+    }
+
+    /// <summary>
+    /// Moving forward needs a position strictly before the end. One step is 8 bytes, one CvPoint.
+    /// </summary>
+    internal static unsafe std.PointIteratorBase* IncrementPointerIterator(std.PointIteratorBase* iterator)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + 8;
+        var result = (std.PointIteratorBase*)iterator;
+        return result;
+    }
+
+    /// <summary>
+    /// Before it is stored, the new position is checked against both the first pointer and the end;
+    /// the end itself is accepted. Example: _Off of -2 moves back 16 bytes.
+    /// </summary>
+    internal static unsafe std.PointIteratorBase* OffsetPointerIterator(std.PointIteratorBase* iterator, int _Off)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if ((((uint)(*(int*)(((nint)iterator) + 4) + _Off * 8)) > ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))) || (((uint)(*(int*)(((nint)iterator) + 4) + _Off * 8)) < ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 12)))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + _Off * 8;
+        var result = (std.PointIteratorBase*)iterator;
+        return result;
+    }
+
+    internal static unsafe uint GetVectorCapacity(std.BlobVectorHeader* vector)
+    {
+        var capacity = GetMaxSize((std.NativeRecordB*)(((nint)vector) + 8));
+        return capacity;
+    }
+
+    internal static unsafe CvPoint* AllocatePoints(std.NativeRecordB* allocator, uint _Count)
+    {
+        var points = ya(_Count, (CvPoint*)null);
+        return points;
+    }
+
+    internal static unsafe std._Aux_cont* AllocateAux(std.AuxAllocator* allocator, uint _Count)
+    {
+        var aux = yb(_Count, (std._Aux_cont*)null);
+        return aux;
+    }
+
+    /// <summary>
+    /// The largest point count a vector accepts is uint.MaxValue / 8 rounded down, so the byte size
+    /// still fits in 32 bits: 536870911 * 8 = 4294967288.
+    /// </summary>
+    internal static unsafe uint GetMaxSize(std.NativeRecordB* allocator)
+    {
+        var limit = 536870911u;
+        uint size;
+        // The limit is a positive constant, so this branch is always the one taken.
+        if (0 < limit)
+        {
+            size = limit;
+        }
+        else
+        {
+            size = 1;
+        }
+        var result = size;
+        return result;
+    }
+
+    internal static unsafe std.AuxAllocator* AssignVectorBuffer(std.AuxAllocator* target, std.NativeRecordB* source)
+    {
+        return target;
+    }
+
+    internal static unsafe int GetIteratorDistance(std.PointIterator* iterator, std.PointIteratorBase* _Right)
+    {
+        var distance = IteratorDifference((std.PointIteratorBase*)iterator, (std.PointIteratorBase*)_Right);
+        return distance;
+    }
+
+    /// <summary>
+    /// Both iterators must be bound to the same vector. The byte distance is shifted right by 3, so
+    /// positions 24 bytes apart are 3 points apart.
+    /// </summary>
+    internal static unsafe int IteratorDifference(std.PointIteratorBase* iterator, std.PointIteratorBase* _Right)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        var difference = (*(int*)(((nint)iterator) + 4)) - (*(int*)(((nint)_Right) + 4)) >> 3;
+        return difference;
+    }
+
+    internal static unsafe CvPoint* UnwrapIterator(std.PointIterator* _It)
+    {
+        CvPoint* pointer;
+        std._Different_checked_iterator_base_type_tag tag;
+        pointer = UnwrapDifferent((std.PointIterator*)_It, tag);
+        return (CvPoint*)pointer;
+    }
+
+    internal static unsafe CvPoint* UnwrapCheckedPointer(CvPoint** _It)
+    {
+        CvPoint* pointer;
+        std._Unchanged_checked_iterator_base_type_tag tag;
+        pointer = UnwrapCheckedPointer(_It, tag);
+        return (CvPoint*)pointer;
+    }
+
+    internal static unsafe std.random_access_iterator_tag* SelectRandomAccessTag(std.random_access_iterator_tag* tag, CvPoint** first, CvPoint** second)
+    {
+        var result = tag;
+        return result;
+    }
+
+    internal static unsafe std._Nonscalar_ptr_iterator_tag SelectPointerTag(CvPoint** first, CvPoint** second)
+    {
+        std._Nonscalar_ptr_iterator_tag result, tag;
+        result = tag;
+        return result;
+    }
+
+    internal static unsafe void ConstructRange(CvPoint* _First, CvPoint* _Last, std.NativeRecordB* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    {
+        while (_First != _Last)
+        {
+            DestroyElement(_Al, _First);
+            _First = (CvPoint*)(((nint)_First) + 8);
+        }
+    }
+
+    internal static unsafe void ConstructElement(std.NativeRecordB* allocator, CvPoint* _Ptr, CvPoint* _Val)
+    {
+        ys(_Ptr, _Val);
+    }
+
+    internal static unsafe void DestroyElement(std.NativeRecordB* allocator, CvPoint* _Ptr)
+    {
+        DestroyPointer(_Ptr);
+    }
+
+    internal static unsafe CvPoint* UnwrapDifferent(std.PointIterator* _It, std._Different_checked_iterator_base_type_tag tag)
+    {
+        var pointer = GetPointerValue((std.PointIterator*)_It);
+        return pointer;
+    }
+
+    /// <summary>
+    /// NullPoint only selects the overload of zc; the value it passes is always null.
+    /// </summary>
+    internal static unsafe void SortPoints(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
+    {
+        zc(_First, _Last, _Pred, NullPoint(_First));
+    }
+
+    internal static unsafe CvPoint* UnwrapCheckedPointer(CvPoint** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    {
+        var pointer = *(CvPoint**)_It;
+        return pointer;
+    }
+
+    internal static unsafe void DestroyPointer(CvPoint* _Ptr)
+    {
+    }
+
+    internal static unsafe CvPoint* GetPointerValue(std.PointIterator* iterator)
+    {
+        var pointer = *(CvPoint**)(((nint)iterator) + 4);
+        return pointer;
+    }
+
+    /// <summary>
+    /// Stores the two pointers as two 32-bit words, at offsets 0 and 4.
+    /// </summary>
+    internal static unsafe std.dx* AssignPointerPair(std.dx* pair, CvPoint** _Val1, CvPoint** _Val2)
+    {
+        *(int*)pair = *(int*)_Val1;
+        *(int*)(((nint)pair) + 4) = *(int*)_Val2;
+        return (std.dx*)pair;
+    }
+
+    /// <summary>
+    /// Chooses the pivot for the point sort. With more than 40 points between _First and _Last, it
+    /// takes the median of three medians, each over three samples spaced step apart. Otherwise it
+    /// takes a plain median of first, middle and last. _Last names the last point, not one past it,
+    /// because _Last itself is sampled.
+    /// </summary>
+    internal static unsafe void MedianOfThree(CvPoint* _First, CvPoint* _Mid, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
+    {
+        if (40 < (((nint)_Last) - ((nint)_First)) >> 3)
+        {
+            // Example: _Last 80 points after _First gives step (80 + 1) / 8 = 10. The samples are
+            // First, First + 10 and First + 20; Mid - 10, Mid and Mid + 10; and Last - 20, Last -
+            // 10 and Last.
+            var step = (uint)((((((nint)_Last) - ((nint)_First)) >> 3) + 1) / (((nint)8)));
+            zd(_First, (CvPoint*)(((nint)_First) + step * 8), (CvPoint*)(((nint)_First) + step * 2 * 8), _Pred);
+            zd((CvPoint*)(((nint)_Mid) - step * 8), _Mid, (CvPoint*)(((nint)_Mid) + step * 8), _Pred);
+            zd((CvPoint*)(((nint)_Last) - step * 2 * 8), (CvPoint*)(((nint)_Last) - step * 8), _Last, _Pred);
+            // The final call takes the median of the three medians found above, which sit at First
+            // + step, Mid and Last - step.
+            zd((CvPoint*)(((nint)_First) + step * 8), _Mid, (CvPoint*)(((nint)_Last) - step * 8), _Pred);
+        }
+        else
+        {
+            zd(_First, _Mid, _Last, _Pred);
+        }
+    }
+
+    internal static unsafe void SwapPoints(CvPoint* _Left, CvPoint* _Right)
+    {
+        ze(_Left, _Right);
+    }
+
+    internal static unsafe int* NullIntPointer(CvPoint* point)
+    {
+        var result = (int*)0;
+        return result;
+    }
+
+    internal static unsafe CvPoint* NullPoint(CvPoint* point)
+    {
+        var result = (CvPoint*)0;
+        return result;
+    }
+
+    /// <summary>
+    /// Calls zg on the whole remaining range, then drops one point from the back, until only one
+    /// point is left. An empty or single-point range does nothing.
+    /// </summary>
+    internal static unsafe void InsertionSortPoints(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
+    {
+        while (1 < (((nint)_Last) - ((nint)_First)) >> 3)
+        {
+            zg(_First, _Last, _Pred);
+            _Last = (CvPoint*)(((nint)_Last) - 8);
+        }
+    }
+
+    /// <summary>
+    /// Bit 1 of flags decides whether the CBlob's own memory is deleted after its storage is
+    /// released. CvClearBlob passes 0, so the blob object stays with its owner and only its
+    /// contents go.
+    /// </summary>
+    internal static unsafe void* ReleaseBlobData(CBlob* blob, uint flags)
+    {
+        ReleaseBlob(blob);
+        if ((flags & 1) != 0)
+        {
+            delete((void*)blob);
+        }
+        var result = (void*)blob;
+        return result;
+    }
+
+    /// <summary>
+    /// Grows the subsumed-label array to hold index_subsume + 1 ints and zeroes the new last slot.
+    /// With index 0 a fresh one-int block is allocated, and the pointer passed in is neither read
+    /// nor freed. Otherwise realloc keeps the earlier slots. Example: index 3 gives a 16-byte
+    /// block; slots 0 to 2 keep their values and slot 3 becomes 0.
+    /// </summary>
+    internal static unsafe int* NewSubsume(int* subsumed, int index_subsume)
+    {
+        if (index_subsume == 0)
+        {
+            subsumed = (int*)malloc(4);
+        }
+        else
+        {
+            subsumed = (int*)realloc(subsumed, ((uint)((index_subsume + 1) * 4)));
+        }
+
+        // Only the newest slot is cleared. Slots from earlier calls keep what the caller wrote
+        // into them.
+        subsumed[index_subsume] = 0;
+
+        return subsumed;
+    }
+
+    /// <summary>
+    /// Measures the outer-edge contribution of one run of pixels, from start to end, on the given
+    /// row. Touching the image border counts first: a run reaching column 0 adds one, and so does a
+    /// run reaching the last column. When an outline image is given and the row has a row above it,
+    /// the signed bytes of row - 1 under the run are added, taking in one extra column on the left.
+    /// </summary>
+    internal static unsafe double GetExternPerimeter(int start, int end, int row, int width, int height, _IplImage* imatgePerimetreExtern)
+    {
+        double externPerimeter = 0;
+        int c;
+        sbyte* imextern;
+
+
+        if (start <= 0) externPerimeter++;
+        if (end >= width - 1) externPerimeter++;
+        // The first and last rows add the run term on top of the column checks, so a run in a
+        // corner can collect several border terms.
+        if (row <= 1) externPerimeter += start - end;
+        if (row >= height - 1)	externPerimeter += start - end;
+
+        if (imatgePerimetreExtern != null)
+        {
+            // Row 0 has no row above it, so the image is read only for rows 1 to height - 1.
+            if (row > 0 && row < height)
+            {
+                // Clamping changes only the range read from the image. The border terms above were
+                // already counted from the unclamped start and end.
+                if (start < 0) start = 1;
+                if (end >= width) end = width - 2;
+                // The pointer starts at column start of row - 1, with widthStep bytes per row, and
+                // is read from one column before that.
+                imextern = (sbyte*)(((nint)imatgePerimetreExtern->imageData) + (row - 1) * imatgePerimetreExtern->widthStep + start);
+                // Reads columns start - 1 through end inclusive. Example: start 3 and end 5 read
+                // columns 2, 3, 4 and 5 of the row above, four bytes in all.
+                for (c = start - 1; c <= end; c++)
+                {
+                    // Each byte is read as sbyte, so a stored value above 127 adds a negative
+                    // amount.
+                    externPerimeter += imextern[0];
+                    imextern++;
+                }
+            }
+        }
+
+        return externPerimeter;
+    }
+
+    internal static unsafe std.BlobIteratorBase* ConstructBlobVector(std.BlobVector* vector, std.BlobIteratorBase* iterator)
+    {
+        InitBlobIterator((std.BlobIteratorBase*)iterator, *(CBlob***)(((nint)vector) + 12), (std._Container_base_aux*)vector);
+        var result = (std.BlobIteratorBase*)iterator;
+        return result;
+    }
+
+    internal static unsafe std.BlobIteratorBase* ConstructBlobVectorFromEnd(std.BlobVector* vector, std.BlobIteratorBase* iterator)
+    {
+        InitBlobIterator((std.BlobIteratorBase*)iterator, *(CBlob***)(((nint)vector) + 16), (std._Container_base_aux*)vector);
+        var result = (std.BlobIteratorBase*)iterator;
+        return result;
+    }
+
+    /// <summary>
+    /// _Pos is checked against GetBlobCapacity before the address is formed. The element returned
+    /// is the slot itself, not a copy.
+    /// </summary>
+    internal static unsafe CBlob** GetBlobAt(std.BlobVector* vector, uint _Pos)
+    {
+        if (_Pos >= GetBlobCapacity((std.BlobVector*)vector))
+        {
+            _invalid_parameter_noinfo();
+        }
+        var element = *(CBlob***)(((nint)vector) + 12) + _Pos;
+        return element;
+    }
+
+    internal static unsafe std.BlobIteratorBase* ResetBlobIterator(std.BlobIteratorBase* iterator)
+    {
+        ResetBlobIteratorBase((std.BlobIterator*)iterator);
+        return (std.BlobIteratorBase*)iterator;
+    }
+
+    internal static unsafe CBlob** GetBlobIteratorValue(std.BlobIteratorBase* iterator)
+    {
+        var value = DerefBlobIterator((std.BlobIterator*)iterator);
+        return value;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool BlobIteratorNotEqual(std.BlobIterator* iterator, std.BlobIterator* _Right)
+    {
+        var result = ((!(BlobIteratorEquals((std.BlobIterator*)iterator, (std.BlobIterator*)_Right))) ? 1 : 0) != 0;
+        return result;
+    }
+
+    /// <summary>
+    /// A vector with no buffer reports 0 without reading its other pointers.
+    /// </summary>
+    internal static unsafe uint GetBlobCount(std.BlobVector* vector)
+    {
+        long count;
+
+        if ((nint)(*(CBlob***)(((nint)vector) + 12)) == (nint)0)
+        {
+            count = 0;
+        }
+        else
+        {
+            count = ((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12))) >> 2;
+        }
+
+        var result = (uint)count;
+        return result;
+    }
+
+    internal static unsafe uint GetBlobCapacity(std.BlobVector* vector)
+    {
+        var result = (uint)((((*(int*)(((nint)vector) + 16)) - (*(int*)(((nint)vector) + 12))) >> 2));
+        return result;
+    }
+
+    internal static unsafe void DestroyBlobRange(std.BlobVector* vector, CBlob** _First, CBlob** _Last)
+    {
+        aax(_First, _Last, (std.NativeRecordC*)(((nint)vector) + 8));
+    }
+
+    /// <summary>
+    /// Returns _Ptr plus 4 bytes per pointer. Example: 5 pointers from address 1000 end at 1020.
+    /// </summary>
+    internal static unsafe CBlob** FillBlobRange(std.BlobVector* vector, CBlob** _Ptr, uint _Count, CBlob** _Val)
+    {
+        aay(_Ptr, _Count, _Val, (std.NativeRecordC*)(((nint)vector) + 8));
+        var end = (CBlob**)(((nint)_Ptr) + _Count * 4);
+        return end;
+    }
+
+    internal static unsafe std.BlobIteratorBase* InitBlobIterator(std.BlobIteratorBase* iterator, CBlob** _Ptr, std._Container_base_aux* _Pvector)
+    {
+        InitBlobIteratorBase((std.BlobIterator*)iterator, _Ptr, _Pvector);
+        return (std.BlobIteratorBase*)iterator;
+    }
+
+    internal static unsafe std.BlobIteratorBase* AdvanceBlobIterator(std.BlobIteratorBase* iterator)
+    {
+        IncrementBlobIterator((std.BlobIterator*)iterator);
+        var result = (std.BlobIteratorBase*)iterator;
+        return result;
+    }
+
+    internal static unsafe std.BlobIteratorBase* OffsetBlobIterator(std.BlobIteratorBase* iterator, int _Off)
+    {
+        OffsetBlobIteratorBase((std.BlobIterator*)iterator, _Off);
+        var result = (std.BlobIteratorBase*)iterator;
+        return result;
+    }
+
+    internal static unsafe std.BlobIterator* ResetBlobIteratorBase(std.BlobIterator* iterator)
+    {
+        ResetBlobIterBase((std.fd*)iterator);
+        *(int*)(((nint)iterator) + 4) = 0;
+        return iterator;
+    }
+
+    internal static unsafe CBlob** DerefBlobIterator(std.BlobIterator* iterator)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        var value = *(CBlob***)(((nint)iterator) + 4);
+        return value;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool BlobIteratorEquals(std.BlobIterator* iterator, std.BlobIterator* _Right)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        var result = ((((uint)(*(int*)(((nint)iterator) + 4))) == ((uint)(*(int*)(((nint)_Right) + 4)))) ? 1 : 0) != 0;
+        return result;
+    }
+
+    internal static unsafe std.fd* ResetBlobIterBase(std.fd* iterator)
+    {
+        ResetBlobIterBaseTwo((std.fe*)iterator);
+        return (std.fd*)iterator;
+    }
+
+    internal static unsafe std.fe* ResetBlobIterBaseTwo(std.fe* iterator)
+    {
+        ResetIteratorBase((std._Iterator_base_aux*)iterator);
+        return (std.fe*)iterator;
+    }
+
+    internal static unsafe std.BlobIteratorBase* OffsetBlobIteratorBack(std.BlobIteratorBase* iterator, int _Off)
+    {
+        var result = OffsetBlobIterator(iterator, -(_Off));
+        return result;
+    }
+
+    /// <summary>
+    /// Same binding rule as for point iterators: _Ptr must lie from the first pointer to the end,
+    /// both included.
+    /// </summary>
+    internal static unsafe std.BlobIterator* InitBlobIteratorBase(std.BlobIterator* iterator, CBlob** _Ptr, std._Container_base_aux* _Pvector)
+    {
+        ResetBlobIterBase((std.fd*)iterator);
+        if ((_Pvector == null) || ((uint)(*(int*)(((nint)_Pvector) + 12))) > ((nuint)_Ptr) || !((nuint)_Ptr <= (uint)(*(int*)(((nint)_Pvector) + 16))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        InitIteratorBase((std._Iterator_base_aux*)iterator, (std._Container_base_aux*)_Pvector);
+        *(CBlob***)(((nint)iterator) + 4) = _Ptr;
+        return (std.BlobIterator*)iterator;
+    }
+
+    /// <summary>
+    /// One step is 4 bytes, one CBlob pointer, and it needs a position strictly before the end.
+    /// </summary>
+    internal static unsafe std.BlobIterator* IncrementBlobIterator(std.BlobIterator* iterator)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + 4;
+        var result = (std.BlobIterator*)iterator;
+        return result;
+    }
+
+    /// <summary>
+    /// Same bounds rule as for points, in 4-byte steps. Example: _Off of 3 moves 12 bytes.
+    /// </summary>
+    internal static unsafe std.BlobIterator* OffsetBlobIteratorBase(std.BlobIterator* iterator, int _Off)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        if ((((uint)(*(int*)(((nint)iterator) + 4) + _Off * 4)) > ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))) || (((uint)(*(int*)(((nint)iterator) + 4) + _Off * 4)) < ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 12)))))
+        {
+            _invalid_parameter_noinfo();
+        }
+        *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + _Off * 4;
+        var result = (std.BlobIterator*)iterator;
+        return result;
+    }
+
+    /// <summary>
+    /// The byte distance is shifted right by 2, so positions 12 bytes apart are 3 blob pointers
+    /// apart.
+    /// </summary>
+    internal static unsafe int BlobIteratorDifference(std.BlobIterator* iterator, std.BlobIterator* _Right)
+    {
+        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        {
+            _invalid_parameter_noinfo();
+        }
+        var difference = ((*(int*)(((nint)iterator) + 4)) - (*(int*)(((nint)_Right) + 4))) >> 2;
+        return difference;
+    }
+
+    internal static unsafe uint GetBlobMaxSize(std.BlobVector* vector)
+    {
+        var size = GetBlobMaxCount((std.NativeRecordC*)(((nint)vector) + 8));
+        return size;
+    }
+
+    internal static unsafe void FreeBlobBuffer(std.NativeRecordC* allocator, CBlob** _Ptr, uint count)
+    {
+        delete((void*)_Ptr);
+    }
+
+    internal static unsafe CBlob** AllocateBlobs(std.NativeRecordC* allocator, uint _Count)
+    {
+        var blobs = abc(_Count, (CBlob**)null);
+        return blobs;
+    }
+
+    /// <summary>
+    /// The same bound for 4-byte blob pointers: uint.MaxValue / 4 = 1073741823.
+    /// </summary>
+    internal static unsafe uint GetBlobMaxCount(std.NativeRecordC* allocator)
+    {
+        var limit = 1073741823u;
+        uint size;
+        if (0 < limit)
+        {
+            size = limit;
+        }
+        else
+        {
+            size = 1;
+        }
+        var result = size;
+        return result;
+    }
+
+    internal static unsafe CBlob** MoveBlobs(std.BlobVector* vector, CBlob** _First, CBlob** _Last, CBlob** _Ptr)
+    {
+        var end = abi(_First, _Last, _Ptr, (std.NativeRecordC*)(((nint)vector) + 8));
+        return end;
+    }
+
+    internal static unsafe CBlob** UnwrapBlobIterator(CBlob*** _It)
+    {
+        CBlob** pointer;
+        std._Unchanged_checked_iterator_base_type_tag tag;
+        pointer = UnwrapBlobIterator(_It, tag);
+        return (CBlob**)pointer;
+    }
+
+    internal static unsafe std.random_access_iterator_tag* SelectBlobRandomTag(std.random_access_iterator_tag* tag, CBlob*** first, CBlob*** second)
+    {
+        var result = tag;
+        return result;
+    }
+
+    internal static unsafe std._Scalar_ptr_iterator_tag SelectBlobPointerTag(CBlob*** first, CBlob*** second)
+    {
+        std._Scalar_ptr_iterator_tag result, tag;
+        result = tag;
+        return result;
+    }
+
+    /// <summary>
+    /// Copies blob pointers with memmove_s, so overlapping ranges are copied as if through a
+    /// temporary buffer. An empty range copies nothing, and the returned end is _Dest plus 4 bytes
+    /// per pointer in either case.
+    /// </summary>
+    internal static unsafe CBlob** CopyBlobs(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+    {
+        var count = (int)(((nint)_Last) - ((nint)_First)) >> 2;
+        CBlob** result;
+        var end = (CBlob**)(((nint)_Dest) + count * 4);
+        if (count > 0)
+        {
+            memmove_s((void*)_Dest, (uint)(count * 4), (void*)_First, (uint)(count * 4));
+        }
+        result = end;
+        return result;
+    }
+
+    internal static unsafe void DestroyBlobsNoop(CBlob** _First, CBlob** _Last, std.NativeRecordC* _Al, std._Scalar_ptr_iterator_tag tag)
+    {
+    }
+
+    internal static unsafe void FillBlobsSimple(CBlob** _First, uint _Count, CBlob** _Val, std.NativeRecordC* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+    {
+        abm(_First, _Count, _Val);
+    }
+
+    /// <summary>
+    /// Writes the one pointer held in _Val into every slot. Blobs are never copied; every slot ends
+    /// up sharing one CBlob.
+    /// </summary>
+    internal static unsafe void AssignBlobRange(CBlob** _First, CBlob** _Last, CBlob** _Val)
+    {
+        while (_First != _Last)
+        {
+            *(int*)_First = (int)(*(CBlob***)_Val);
+            _First = (CBlob**)(((nint)_First) + 4);
+        }
+    }
+
+    internal static unsafe std._Undefined_move_tag SelectMoveTag(CBlob*** iterator)
+    {
+        std._Undefined_move_tag result, tag;
+        result = tag;
+        return result;
+    }
+
+    internal static unsafe CBlob** UnwrapBlobIterator(CBlob*** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    {
+        var pointer = *(CBlob***)_It;
+        return pointer;
+    }
+
+    internal static unsafe CBlob** MoveBlobRange(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.NativeRecordC* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
+    {
+        var end = abr(_First, _Last, _Dest, _Al);
+        return end;
+    }
+
+    /// <summary>
+    /// Copies the range so that it ends at _Dest, and returns where it starts. Example: three
+    /// pointers with _Dest at address 1012 are written from 1000 to 1011, and 1000 is returned.
+    /// </summary>
+    internal static unsafe CBlob** MoveBlobsBackward(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.random_access_iterator_tag iteratorTag, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+    {
+        var count = (int)(((nint)_Last) - ((nint)_First)) >> 2;
+        var start = (CBlob**)(((nint)_Dest) - count * 4);
+        if (count > 0)
+        {
+            memmove_s((void*)start, (uint)(count * 4), (void*)_First, (uint)(count * 4));
+        }
+        var result = (CBlob**)start;
+        return result;
+    }
+
+    internal static unsafe std.random_access_iterator_tag* SelectBlobRandomTagOne(std.random_access_iterator_tag* tag, CBlob*** iterator)
+    {
+        var result = tag;
+        return result;
+    }
+
+    /// <summary>
+    /// Writes _Val's pointer into _Count slots. A count of 0 writes nothing.
+    /// </summary>
+    internal static unsafe void FillBlobCount(CBlob** _First, uint _Count, CBlob** _Val, std._Range_checked_iterator_tag tag)
+    {
+        while (0 < _Count)
+        {
+            *(int*)_First = (int)(*(CBlob***)_Val);
+            _Count = _Count - 1;
+            _First = (CBlob**)(((nint)_First) + 4);
+        }
+    }
+
+    /// <summary>
+    /// Same as CopyBlobs, with the count taken as unsigned. memmove_s handles overlap between
+    /// source and destination.
+    /// </summary>
+    internal static unsafe CBlob** MoveBlobsCount(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.NativeRecordC* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+    {
+        var count = (uint)(int)(((nint)_Last) - ((nint)_First)) >> 2;
+        CBlob** result;
+        var end = (CBlob**)(((nint)_Dest) + count * 4);
+        if (count > 0)
+        {
+            memmove_s((void*)_Dest, (uint)(count * 4), (void*)_First, (uint)(count * 4));
+        }
+        result = end;
+        return result;
+    }
+
+    internal static unsafe void CvClearBlob(CBlob* blob)
+    {
+        ReleaseBlobData(blob, 0);
+    }
+
+    internal static unsafe BlobFeatures* CvGetBlobFeatures(CBlob* blob)
+    {
+        var features = wg(blob);
+        return (BlobFeatures*)features;
+    }
+
+    internal static unsafe void CvBlobFeaturesRelease(BlobFeatures* features)
+    {
+        delete((void*)features);
+    }
+
+    internal static unsafe void CvFillBlob(CBlob* blob, _IplImage* image, CvScalar color, int offsetX, int offsetY)
+    {
+        wh(blob, image, color, offsetX, offsetY);
+    }
+
+    internal static unsafe void ClearFeatureMap(std.gh* map)
+    {
+        abz((std.gl*)map);
+    }
+
+    /// <summary>
+    /// Same rule as ReserveVector, at 4 bytes per blob pointer. Example: 10 pointers at address
+    /// 1000 give a capacity end of 1040.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ReserveBlobVector(std.BlobVector* vector, uint _Capacity)
+    {
+        *(int*)(((nint)vector) + 12) = 0;
+        *(int*)(((nint)vector) + 16) = 0;
+        *(int*)(((nint)vector) + 20) = 0;
+        bool reserved;
+        if (_Capacity == 0)
+        {
+            reserved = false;
+        }
+        else
+        {
+            if (GetBlobMaxSize((std.BlobVector*)vector) < _Capacity)
+            {
+                aas();
+            }
+            else
+            {
+                *(CBlob***)(((nint)vector) + 12) = AllocateBlobs((std.NativeRecordC*)(((nint)vector) + 8), _Capacity);
+                *(int*)(((nint)vector) + 16) = *(int*)(((nint)vector) + 12);
+                *(int*)(((nint)vector) + 20) = *(int*)(((nint)vector) + 12) + (int)_Capacity * 4;
+            }
+            reserved = true;
+        }
+        return reserved;
+    }
+
+    /// <summary>
+    /// Same rule as ResetVectorStorage: a buffer is freed only when the first pointer is set, and
+    /// the count is the span divided by 4.
+    /// </summary>
+    internal static unsafe void ResetBlobVector(std.BlobVector* vector)
+    {
+        if ((*(int*)(((nint)vector) + 12)) != 0)
+        {
+            DestroyBlobRange((std.BlobVector*)vector, *(CBlob***)(((nint)vector) + 12), *(CBlob***)(((nint)vector) + 16));
+            FreeBlobBuffer((std.NativeRecordC*)(((nint)vector) + 8), *(CBlob***)(((nint)vector) + 12), (uint)((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12)) >> 2));
+        }
+        *(int*)(((nint)vector) + 12) = 0;
+        *(int*)(((nint)vector) + 16) = 0;
+        *(int*)(((nint)vector) + 20) = 0;
+    }
+
+    internal static unsafe std.NativeRecordC* GetBlobAllocator(std.NativeRecordC* allocator)
+    {
+        return allocator;
+    }
+
+    [SpecialName]
+    internal static unsafe std.NativeRecordC* AssignBlobAllocator(std.NativeRecordC* target, std.NativeRecordC* source)
+    {
+        return target;
+    }
+
+    internal static unsafe std.AuxAllocator* AssignBlobContainer(std.AuxAllocator* target, std.NativeRecordC* source)
+    {
+        return target;
+    }
+
+    internal static unsafe CBlob** UnwrapBlobPointer(std.BlobIteratorBase* _It)
+    {
+        CBlob** pointer;
+        std._Different_checked_iterator_base_type_tag tag;
+        pointer = UnwrapBlobChecked(_It, tag);
+        return (CBlob**)pointer;
+    }
+
+    internal static unsafe std.random_access_iterator_tag* SelectBlobPointerRandomTag(std.random_access_iterator_tag* tag, std.BlobIteratorBase* iterator, CBlob*** pointer)
+    {
+        var result = tag;
+        return result;
+    }
+
+    internal static unsafe std._Scalar_ptr_iterator_tag SelectBlobScalarTag(std.BlobIteratorBase* iterator, CBlob*** pointer)
+    {
+        std._Scalar_ptr_iterator_tag result, tag;
+        result = tag;
+        return result;
+    }
+
+    internal static unsafe CBlob** UnwrapBlobChecked(std.BlobIteratorBase* _It, std._Different_checked_iterator_base_type_tag tag)
+    {
+        var pointer = GetBlobPointerValue(_It);
+        return pointer;
+    }
+
+    internal static unsafe CBlob** GetBlobPointerValue(std.BlobIteratorBase* iterator)
+    {
+        var pointer = *(CBlob***)(((nint)iterator) + 4);
+        return pointer;
+    }
+}

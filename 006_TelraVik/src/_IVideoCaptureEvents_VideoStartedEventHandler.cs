@@ -1,0 +1,10 @@
+namespace TelraVik
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Managed-only handler for VideoStarted; it carries no arguments.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _IVideoCaptureEvents_VideoStartedEventHandler();
+}
