@@ -16,7 +16,7 @@ namespace ImageViewerDisplay
     {
         static void Main(string[] args)
         {
-            string filename = @"C:\Pictures\scanner.jpg";
+            string filename = args.Length > 0 ? args[0] : @"C:\Pictures\scanner.jpg";
             /*First tests to see if the image can be loaded, only if the file exists.*/
             try
             {

@@ -1,0 +1,19 @@
+#!/bin/bash
+# Starts one of the programs: ./run.sh NAME [args]. Builds first when needed.
+set -e
+ROOT="$(cd "$(dirname "$0")" && pwd)"
+. "$ROOT/tools.sh"
+case "$1" in
+    ImageViewerDisplay) DIR=007_ImageViewerDisplay ;;
+    WebCamCapture) DIR=009_WebCamCapture ;;
+    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture [args]"; exit 2 ;;
+esac
+NAME="$1"
+shift
+EXE="$ROOT/$DIR/bin/Debug/net48/$NAME.exe"
+if [ ! -f "$EXE" ] || [ -n "$(find "$ROOT" -name '*.cs' -newer "$EXE" -not -path '*/obj/*' | head -1)" ]; then
+    ensure_packages
+    (cd "$ROOT" && build_all >&2)
+fi
+export MONO_IOMAP=all
+with_display mono "$EXE" "$@"

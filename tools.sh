@@ -1,0 +1,27 @@
+# Shared by test.sh and run.sh: installs the Debian packages the project needs when one is
+# missing, and builds the solution.
+PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libgdiplus xvfb xauth gocr libmono-sqlite4.0-cil"
+
+ensure_packages() {
+    local missing=""
+    for p in $PACKAGES; do
+        dpkg-query -W -f='${Status}' "$p" 2>/dev/null | grep -q "install ok installed" || missing="$missing $p"
+    done
+    if [ -n "$missing" ]; then
+        apt-get update -qq
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null
+    fi
+}
+
+build_all() {
+    dotnet build All.sln -nologo -v q "$@"
+}
+
+# Runs a command under Xvfb when there is no display.
+with_display() {
+    if [ -n "$DISPLAY" ]; then
+        "$@"
+    else
+        xvfb-run -a -s "-screen 0 1280x1024x24" "$@"
+    fi
+}
