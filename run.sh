@@ -6,7 +6,8 @@ ROOT="$(cd "$(dirname "$0")" && pwd)"
 case "$1" in
     ImageViewerDisplay) DIR=007_ImageViewerDisplay ;;
     WebCamCapture) DIR=009_WebCamCapture ;;
-    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture [args]"; exit 2 ;;
+    FaceRecognitionPCA) DIR=005_FaceRecognitionPCA ;;
+    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA [args]"; exit 2 ;;
 esac
 NAME="$1"
 shift
