@@ -7,7 +7,8 @@ case "$1" in
     ImageViewerDisplay) DIR=007_ImageViewerDisplay ;;
     WebCamCapture) DIR=009_WebCamCapture ;;
     FaceRecognitionPCA) DIR=005_FaceRecognitionPCA ;;
-    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA [args]"; exit 2 ;;
+    ANPR2) DIR=001_ANPR2/src/ANPR2 ;;
+    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2 [args]"; exit 2 ;;
 esac
 NAME="$1"
 shift

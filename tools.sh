@@ -1,5 +1,7 @@
 # Shared by test.sh and run.sh: installs the Debian packages the project needs when one is
 # missing, and builds the solution.
+# stubs/gocr holds the gocr.exe that Anpr.RunOcr2 starts.
+export PATH="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/stubs/gocr:$PATH"
 PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libgdiplus xvfb xauth gocr libmono-sqlite4.0-cil"
 
 ensure_packages() {
