@@ -8,7 +8,8 @@ case "$1" in
     WebCamCapture) DIR=009_WebCamCapture ;;
     FaceRecognitionPCA) DIR=005_FaceRecognitionPCA ;;
     ANPR2) DIR=001_ANPR2/src/ANPR2 ;;
-    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2 [args]"; exit 2 ;;
+    TelraVikExample) DIR=006_TelraVik/example ;;
+    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2|TelraVikExample [args]"; exit 2 ;;
 esac
 NAME="$1"
 shift

@@ -34,5 +34,11 @@ namespace TelraVik
         public virtual extern string get_VideoCodecs([In] int index);
         [DispId(7), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void ShowDeviceProperties();
+
+        public virtual extern event _IVideoCaptureEvents_FrameReceivedEventHandler FrameReceived;
+
+        public virtual extern event _IVideoCaptureEvents_VideoStartedEventHandler VideoStarted;
+
+        public virtual extern event _IVideoCaptureEvents_VideoStoppedEventHandler VideoStopped;
     }
 }

@@ -94,7 +94,7 @@ namespace TelraVik {
                             // the connection point is released and the next add calls Init again.
                             if ((count == 1))
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                ConnectionPointRelease.Release(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -126,7 +126,7 @@ namespace TelraVik {
         
         public void Dispose()
         {
-            this.Finalize();
+            this.UnadviseAll();
             System.GC.SuppressFinalize(this);
         }
     }

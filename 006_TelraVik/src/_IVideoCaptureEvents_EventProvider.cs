@@ -104,7 +104,7 @@ namespace TelraVik {
                             // add calls Init again.
                             if ((count == 1))
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                ConnectionPointRelease.Release(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -171,7 +171,7 @@ namespace TelraVik {
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1))
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                ConnectionPointRelease.Release(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -238,7 +238,7 @@ namespace TelraVik {
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1))
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                ConnectionPointRelease.Release(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -289,7 +289,7 @@ namespace TelraVik {
         {
             // Dispose runs the finalizer logic directly and then suppresses finalization so that
             // cleanup does not run twice.
-            this.Finalize();
+            this.UnadviseAll();
             System.GC.SuppressFinalize(this);
         }
     }
