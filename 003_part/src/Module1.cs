@@ -68,528 +68,528 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void Sleep(uint p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void ReportFailure(global::System.String p0, global::System.Exception p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void ReportFailureMessage(global::System.String p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void ReleaseLocks();
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void ChainException(global::System.Exception p0, global::System.Exception p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void RegisterUnloadHandler(global::System.EventHandler p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void _cexit();
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void terminate();
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe std.locale.facet* ReleaseFacet(std.locale.facet* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe std.StringHolder* AssignString(std.StringHolder* p0, std.StringHolder* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ClearString(std.StringHolder* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe sbyte* GetStringData(std.StringHolder* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* @new(uint p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void delete(void* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void FreeBlock(void* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void AcquireLock(int p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void ReleaseLock(int p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe std.exception* AssignException(std.exception* p0, std.exception* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void DestroyException(std.exception* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void abort();
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* _encode_pointer(void* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* _decode_pointer(void* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* _encoded_null();
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe std.StringHolder* AssignString(std.StringHolder* p0, sbyte* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvReleaseImage(_IplImage** p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvChangeSeqBlock(void* p0, int p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvClearSeq(CvSeq* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvStartReadSeq(CvSeq* p0, CvSeqReader* p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int __CxxDetectRethrow(void* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvFree_(void* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvSetData(void* p0, void* p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvMat* cvCreateMat(int p0, int p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvReleaseMemStorage(CvMemStorage** p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ReleaseMorphology(CvMorphology* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitMorphology(CvMorphology* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitMorphology(CvMorphology* p0, int p1, int p2, int p3, int p4, CvMat* p5, CvSize p6, CvPoint p7, int p8, CvScalar p9);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ResetMorphology(CvMorphology* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void SetMorphologyRange(CvMorphology* p0, CvSlice p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int ApplyMorphology(CvMorphology* p0, byte* p1, int p2, int p3, int p4, int p5);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.StdCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ReleaseLaplaceFilter(CvLaplaceFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitLaplaceFilter(CvLaplaceFilter* p0, int p1, int p2, int p3, CvMat* p4, CvMat* p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitLaplaceFilter(CvLaplaceFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitLaplaceFilter(CvLaplaceFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, int p5, int p6, CvScalar p7);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ResetLaplaceFilter(CvLaplaceFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvMat* cvInitMatHeader(CvMat* p0, int p1, int p2, int p3, void* p4, int p5);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool LoadImageFile(CvImage* p0, sbyte* p1, sbyte* p2, int p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool ReadImageFromStorage(CvImage* p0, CvFileStorage* p1, sbyte* p2, int p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool ReadImageFromStorage(CvImage* p0, CvFileStorage* p1, sbyte* p2, sbyte* p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvCreateSeqBlock(CvSeqWriter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvReleaseMat(CvMat** p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvMat* cvCloneMat(CvMat* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvLine(void* p0, CvPoint p1, CvPoint p2, CvScalar p3, int p4, int p5, int p6);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void _invalid_parameter_noinfo();
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvResetImageROI(_IplImage* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvSetImageCOI(_IplImage* p0, int p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void _wassert(char* p0, char* p1, uint p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvStartAppendToSeq(CvSeq* p0, CvSeqWriter* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvMemStorage* cvCreateMemStorage(int p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ReleaseBaseFilter(CvBaseImageFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitBaseFilter(CvBaseImageFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ResetBaseFilter(CvBaseImageFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int ApplyBaseFilter(CvBaseImageFilter* p0, CvMat* p1, CvMat* p2, CvRect p3, CvPoint p4, int p5);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ClearBaseFilter(CvBaseImageFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void SetBaseFilterRange(CvBaseImageFilter* p0, CvSlice p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void SetBaseFilterSize(CvBaseImageFilter* p0, int p1, int p2, int p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int FindBaseFilterOffset(CvBaseImageFilter* p0, byte* p1, int p2, int p3, int p4, int p5);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ReleaseLinearFilter(CvLinearFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitLinearFilter(CvLinearFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitLinearFilter(CvLinearFilter* p0, int p1, int p2, int p3, CvMat* p4, CvPoint p5, int p6, CvScalar p7);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ResetLinearFilter(CvLinearFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvSeq* cvEndWriteSeq(CvSeqWriter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool LoadMatrixFile(CvMatrix* p0, sbyte* p1, sbyte* p2, int p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool ReadMatrixFromStorage(CvMatrix* p0, CvFileStorage* p1, sbyte* p2, int p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool ReadMatrixFromStorage(CvMatrix* p0, CvFileStorage* p1, sbyte* p2, sbyte* p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe _IplImage* cvCreateImage(CvSize p0, int p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvSetImageROI(_IplImage* p0, CvRect p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe _IplImage* cvCloneImage(_IplImage* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ReleaseSepFilter(CvSepFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitSepFilter(CvSepFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitSepFilter(CvSepFilter* p0, int p1, int p2, int p3, CvMat* p4, CvMat* p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void SetSepFilterKernel(CvSepFilter* p0, int p1, int p2, int p3, int p4, int p5, int p6, int p7);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void SetSepFilterScale(CvSepFilter* p0, int p1, int p2, int p3, int p4, double p5);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ResetSepFilter(CvSepFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvMat* cvCreateMatHeader(int p0, int p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe std.exception* AssignException(std.exception* p0, sbyte** p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe std.exception* AssignException(std.exception* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe sbyte* GetExceptionMessage(std.exception* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvSeq* cvCreateSeq(int p0, int p1, int p2, CvMemStorage* p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern double atan2(double p0, double p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void InitBoxFilter(CvBoxFilter* p0, int p1, int p2, int p3, [MarshalAs(UnmanagedType.U1)] bool p4, CvSize p5, CvPoint p6, int p7, CvScalar p8);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ReleaseBoxFilter(CvBoxFilter* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void SetBoxFilterRange(CvBoxFilter* p0, CvSlice p1, int p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* memcpy(void* p0, void* p1, uint p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* realloc(void* p0, uint p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* memset(void* p0, int p1, uint p2);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe CvRect cvGetImageROI(_IplImage* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* malloc(uint p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void cvSetZero(void* p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void free(void* p0);
@@ -598,27 +598,27 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public static extern unsafe void* AllocateAligned(uint p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern double sqrt(double p0);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe sbyte* cvSeqPush(CvSeq* p0, void* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
+    [DllImport("msvcp140.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe std.NativeRecordD* AssignGmValue(std.NativeRecordD* p0, std.NativeRecordD* p1);
 
-    [DllImport("", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("cxcore100.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* cvCvtSeqToArray(CvSeq* p0, void* p1, CvSlice p2);
@@ -2375,9 +2375,9 @@ internal partial class Module1
                 // already counted from the unclamped start and end.
                 if (start < 0) start = 1;
                 if (end >= width) end = width - 2;
-                // The pointer starts at column start of row - 1, with widthStep bytes per row, and
-                // is read from one column before that.
-                imextern = (sbyte*)(((nint)imatgePerimetreExtern->imageData) + (row - 1) * imatgePerimetreExtern->widthStep + start);
+                // The pointer starts one column before start on row - 1, with widthStep bytes per
+                // row.
+                imextern = (sbyte*)(((nint)imatgePerimetreExtern->imageData) + (row - 1) * imatgePerimetreExtern->widthStep + start - 1);
                 // Reads columns start - 1 through end inclusive. Example: start 3 and end 5 read
                 // columns 2, 3, 4 and 5 of the row above, four bytes in all.
                 for (c = start - 1; c <= end; c++)
