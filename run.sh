@@ -9,7 +9,8 @@ case "$1" in
     FaceRecognitionPCA) DIR=005_FaceRecognitionPCA ;;
     ANPR2) DIR=001_ANPR2/src/ANPR2 ;;
     TelraVikExample) DIR=006_TelraVik/example ;;
-    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2|TelraVikExample [args]"; exit 2 ;;
+    CameraNetwork) DIR=002_CameraNetwork; ensure_desktop_key ;;
+    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2|TelraVikExample|CameraNetwork [args]"; exit 2 ;;
 esac
 NAME="$1"
 shift

@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")"
 . ./tools.sh
 ensure_packages
+ensure_desktop_key
 build_all
 export MONO_IOMAP=all
 RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"

@@ -27,3 +27,13 @@ with_display() {
         xvfb-run -a -s "-screen 0 1280x1024x24" "$@"
     fi
 }
+
+# Windows always has HKCU\Control Panel\Desktop with its ScreenSaveActive value, and CameraNetwork
+# reads it at start; Mono's emulated registry has it only once something creates it.
+ensure_desktop_key() {
+    local key="$HOME/.mono/registry/CurrentUser/control panel/desktop"
+    if [ ! -f "$key/values.xml" ]; then
+        mkdir -p "$key"
+        printf '<values>\n<value name="ScreenSaveActive"\ntype="string">1</value>\n</values>\n' > "$key/values.xml"
+    fi
+}

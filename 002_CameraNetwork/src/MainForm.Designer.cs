@@ -196,12 +196,14 @@ namespace CameraNetwork
             this.unlockToolstripMenuItem.Name = "unlockToolstripMenuItem";
             this.unlockToolstripMenuItem.Size = new System.Drawing.Size(116, 22);
             this.unlockToolstripMenuItem.Text = "Unlock";
+            this.unlockToolstripMenuItem.Click += new System.EventHandler(this.unlockToolstripMenuItem_Click);
             // 
             // exitToolstripMenuItem
             // 
             this.exitToolstripMenuItem.Name = "exitToolstripMenuItem";
             this.exitToolstripMenuItem.Size = new System.Drawing.Size(116, 22);
             this.exitToolstripMenuItem.Text = "Exit";
+            this.exitToolstripMenuItem.Click += new System.EventHandler(this.exitToolstripMenuItem_Click);
             // 
             // MainForm
             // 

@@ -720,6 +720,28 @@ namespace CameraNetwork
             }
         }
 
+        /// <summary>
+        /// Closes the program through FormClosing, so Exit saves the cameras first.
+        /// </summary>
+        private void exitToolstripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// The right password puts Exit back in Unlock's place.
+        /// </summary>
+        private void unlockToolstripMenuItem_Click(object sender, EventArgs e)
+        {
+            CheckPassword cp = new CheckPassword();
+            if (cp.ShowDialog() == DialogResult.OK)
+            {
+                unlockToolstripMenuItem.Visible = false;
+                exitToolstripMenuItem.Visible = true;
+            }
+            cp.Dispose();
+        }
+
         #endregion
     }
 }
