@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace Tests
 {
     /// <summary>
-    /// Runs code that shows modal windows, closing each as soon as it is shown and handing it to
-    /// the caller first.
+    /// Runs code that shows modal windows, handing each to the caller as soon as it is shown, and
+    /// closing it when the caller has not.
     /// </summary>
     internal static class Dialogs
     {
@@ -21,7 +21,10 @@ namespace Tests
                     if (form.Visible && form.Modal && seen.Add(form))
                     {
                         onShown(form);
-                        form.Close();
+                        if (form.DialogResult == DialogResult.None)
+                        {
+                            form.Close();
+                        }
                     }
                 }
             };
