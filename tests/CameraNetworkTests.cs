@@ -51,14 +51,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// Shows the form, counting the messages its Load shows under the caption given. The log
+        /// Shows the form, counting the messages its Load shows under the caption "Note:". The log
         /// file's warning, shown when the last form's server thread still holds the file, is
         /// closed and not counted.
         /// </summary>
-        private static int ShowForm(MainForm form, string caption = "Note:")
+        private static int ShowForm(MainForm form)
         {
             int messages = 0;
-            Dialogs.CloseEach(form.Show, dialog => messages += dialog.Text == caption ? 1 : 0);
+            Dialogs.CloseEach(form.Show, dialog => messages += dialog.Text == "Note:" ? 1 : 0);
             return messages;
         }
 
