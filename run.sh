@@ -10,7 +10,8 @@ case "$1" in
     ANPR2) DIR=001_ANPR2/src/ANPR2 ;;
     TelraVikExample) DIR=006_TelraVik/example ;;
     CameraNetwork) DIR=002_CameraNetwork; ensure_desktop_key ;;
-    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2|TelraVikExample|CameraNetwork [args]"; exit 2 ;;
+    FaceRecognition) DIR=004_FaceRecognition ;;
+    *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2|TelraVikExample|CameraNetwork|FaceRecognition [args]"; exit 2 ;;
 esac
 NAME="$1"
 shift
@@ -18,6 +19,12 @@ EXE="$ROOT/$DIR/bin/Debug/net48/$NAME.exe"
 if [ ! -f "$EXE" ] || [ -n "$(find "$ROOT" -name '*.cs' -newer "$EXE" -not -path '*/obj/*' | head -1)" ]; then
     ensure_packages
     (cd "$ROOT" && build_all >&2)
+fi
+if [ "$NAME" = FaceRecognition ]; then
+    # The SQL Server stand-in's database: FaceRecognition.db beside the program, or in
+    # SQL_DATA_DIR; made from the schema when it is missing.
+    DB="${SQL_DATA_DIR:-$(dirname "$EXE")}/FaceRecognition.db"
+    [ -f "$DB" ] || sqlite3 "$DB" < "$ROOT/004_FaceRecognition/schema.sql" > /dev/null
 fi
 export MONO_IOMAP=all
 with_display mono "$EXE" "$@"

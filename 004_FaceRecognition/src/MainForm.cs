@@ -12,6 +12,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using FaceRecognitionPCA.PCA;
 
 
 namespace FaceRecognition
@@ -234,7 +235,7 @@ namespace FaceRecognition
         private SqlConnection GetConnection()
     {
 
-        connectionString = "Data Source=dbhost.example\\SQLEXPRESS;Initial Catalog=FaceRecognition;Integrated Security=True;Pooling=False";
+        connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["FaceRecognition"].ConnectionString;
        
 
         SqlConnection myConnection = null;
@@ -336,7 +337,7 @@ namespace FaceRecognition
                 Date = DateTime.Now;
 
                 cmd.Parameters.AddWithValue("@Id", Id);
-                cmd.Parameters.AddWithValue("@Name", Name);
+                cmd.Parameters.AddWithValue("@Name", FirstName);
                 cmd.Parameters.AddWithValue("@Surname", Surname);
                 cmd.Parameters.AddWithValue("@Date", Date);
 
@@ -885,8 +886,7 @@ namespace FaceRecognition
             if (preparationMode == true)
             {
                 // The count stops at 10 because the save loops read exactly indices 0 to 9 of
-                // MyControlArray. Nothing shown here resets it, so a second person's images need
-                // buttonCount cleared first.
+                // MyControlArray. Start Preparation resets it for the next person's images.
                 if (buttonCount < 10)
                 {
                     // myImage holds the latest frame stored by ProcessImage, so it stays null
@@ -1204,6 +1204,13 @@ namespace FaceRecognition
 
             if (personIndex < employeeRecordII.Count)
             {
+                // The index only advances while it is below the last position, so it never exceeds
+                // Count - 1. It moves before loading, so the images and the labels both refer to
+                // the new position.
+                if (personIndex < employeeRecordII.Count - 1)
+                {
+                    personIndex++;
+                }
                 try
                 {
                    MemoryStream[]  stream = this.GetImageData(employeeRecordII.ElementAt(personIndex));
@@ -1220,18 +1227,12 @@ namespace FaceRecognition
                     System.Windows.Forms.MessageBox.Show(ex.Message);
                 }
 
-                // The index only advances while it is below the last position, so it never exceeds
-                // Count - 1.
-                if (personIndex < employeeRecordII.Count - 1)
-                {
-                    personIndex++;
-                }
 
                 lblPersonCount.Text =( 1+personIndex).ToString()+ "/" + employeeRecordII.Count.ToString();
                 lblPersonName.Text = employeeRecordII[personIndex].Name.ToString();
 
 
-                if (personIndex > 1)
+                if (personIndex > 0)
                     btnPrevious.Enabled = true;
 
                 // Next is disabled on the last record.
@@ -1256,6 +1257,7 @@ namespace FaceRecognition
             // recognitionMode is left as it is. This is enough because btnCapture tests
             // preparationMode before recognitionMode.
             preparationMode = true;
+            buttonCount = 0;
 
 
             if (picBoxControlArray.Count > 0)
@@ -1644,6 +1646,7 @@ namespace FaceRecognition
             button1.TabIndex = 52;
             button1.Text = "Training";
             button1.UseVisualStyleBackColor = true;
+            button1.Click += btnTraining_Click;
             // 
             // button2
             // 
@@ -1653,6 +1656,7 @@ namespace FaceRecognition
             button2.TabIndex = 49;
             button2.Text = "GET ALL IMAGES";
             button2.UseVisualStyleBackColor = true;
+            button2.Click += btnGetImages_ButtonClick;
             // 
             // MainForm
             // 
