@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Emgu.CV.UI;
 
@@ -71,11 +72,24 @@ namespace FaceRecognition
     /// <summary>
     /// The stored faces, as picture boxes.
     /// </summary>
-    public class PictureBoxControlArray : BoxArray<PictureBox>
+    public class PictureBoxControlArray : BoxArray<PictureBoxControlArray.FaceBox>
     {
         public PictureBoxControlArray(GroupBox host)
             : base(host)
         {
+        }
+
+        /// <summary>
+        /// A picture box that shows a copy of the image it is given: Mono's libgdiplus leaves a
+        /// JPEG decoded straight from a stream undrawn, while its copy draws.
+        /// </summary>
+        public class FaceBox : PictureBox
+        {
+            public new Image Image
+            {
+                get { return base.Image; }
+                set { base.Image = value == null ? null : new Bitmap(value); }
+            }
         }
     }
 }
