@@ -2,7 +2,7 @@
 # missing, and builds the solution.
 # stubs/gocr holds the gocr.exe that Anpr.RunOcr2 starts.
 export PATH="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/stubs/gocr:$PATH"
-PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libgdiplus xvfb xauth gocr libmono-sqlite4.0-cil sqlite3"
+PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libgdiplus xvfb xauth gocr libmono-sqlite4.0-cil sqlite3 libopencv-core406"
 
 ensure_packages() {
     local missing=""
