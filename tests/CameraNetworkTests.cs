@@ -33,7 +33,11 @@ namespace Tests
 
         private static DataTable Cameras(params object[][] rows)
         {
-            DataTable table = new MainForm().BuildCameraTable();
+            DataTable table;
+            using (MainForm schema = new MainForm())
+            {
+                table = schema.BuildCameraTable();
+            }
             foreach (object[] row in rows)
             {
                 table.Rows.Add(row);
