@@ -29,6 +29,7 @@ namespace Tests
         public void Dispose()
         {
             Settings.Default.Reset();
+            MainForm.SilentStartup = false;
         }
 
         private static DataTable Cameras(params object[][] rows)
@@ -120,6 +121,58 @@ namespace Tests
             Assert.Equal(new object[] { 40, 60, 320, 240, true }, new[] { saved["X"], saved["Y"], saved["Width"], saved["Height"], saved["Active"] });
         }
 
+        private static T Member<T>(MainForm form, string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Program's "S" start: the window goes, the tray's double-click brings it back only with the
+        /// password, and Unlock's password leaves Exit on the tray menu.
+        /// </summary>
+        [Fact]
+        public void ASilentStartLeavesTheTrayWhichAsksThePassword()
+        {
+            Settings.Default.Cameras = Cameras();
+            Settings.Default.PasswordProtect = true;
+            Settings.Default.Password = "secret";
+            using (MainForm form = new MainForm())
+            {
+                form.WindowState = FormWindowState.Minimized;
+                ShowForm(form);
+                Pump(() => !form.Visible);
+                Assert.False(form.Visible);
+
+                Action<string, EventArgs> tray = (name, args) => typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { null, args });
+                Action<string> answer = password => Dialogs.CloseEach(() => tray("notifyIcon1_MouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)), dialog =>
+                {
+                    if (dialog is CheckPassword)
+                    {
+                        dialog.Controls.OfType<TextBox>().Single().Text = password;
+                        dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    }
+                });
+                answer("wrong");
+                Assert.False(form.Visible);
+                answer("secret");
+                Assert.True(form.Visible);
+
+                ToolStripMenuItem unlock = Member<ToolStripMenuItem>(form, "unlockToolstripMenuItem");
+                ToolStripMenuItem exit = Member<ToolStripMenuItem>(form, "exitToolstripMenuItem");
+                tray("notifyIcon1_Click", EventArgs.Empty);
+                Assert.Equal(new[] { true, false }, new[] { unlock.Available, exit.Available });
+                Dialogs.CloseEach(unlock.PerformClick, dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().Single().Text = "secret";
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+                tray("notifyIcon1_Click", EventArgs.Empty);
+                Assert.Equal(new[] { false, true }, new[] { unlock.Available, exit.Available });
+                form.Close();
+            }
+        }
+
         [Fact]
         public void ARequestThatIsNotGetGetsNoReply()
         {
@@ -155,7 +208,7 @@ namespace Tests
             using (MainForm form = new MainForm())
             {
                 ShowForm(form);
-                ToolStripMenuItem add = (ToolStripMenuItem)typeof(MainForm).GetField("connectCameraToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ToolStripMenuItem add = Member<ToolStripMenuItem>(form, "connectCameraToolStripMenuItem");
 
                 Dialogs.CloseEach(add.PerformClick, dialog => dialog.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick());
                 Assert.Equal(5, Settings.Default.NextCameraID);

@@ -154,6 +154,15 @@ namespace CameraNetwork
         }
 
         /// <summary>
+        /// A silent start leaves only the tray icon, whose double-click shows the window again.
+        /// </summary>
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            if (SilentStartup)
+                Hide();
+        }
+
+        /// <summary>
         /// The event handlers are attached before the row is applied. Location and Size come from
         /// the saved config once the tile is in the panel.
         /// </summary>
@@ -641,6 +650,7 @@ namespace CameraNetwork
 
         
         bool _Closing = false;
+        bool _unlocked = false;
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         { 
             Exit();
@@ -696,13 +706,14 @@ namespace CameraNetwork
 
         /// <summary>
         /// While the window is not minimized and PasswordProtect is set, the tray menu offers
-        /// Unlock instead of Exit. When minimized, it always offers Exit.
+        /// Unlock instead of Exit until Unlock is given the password. When minimized, it always
+        /// offers Exit.
         /// </summary>
         private void notifyIcon1_Click(object sender, EventArgs e)
         {
             if (WindowState != FormWindowState.Minimized)
             {
-                if (Properties.Settings.Default.PasswordProtect)
+                if (Properties.Settings.Default.PasswordProtect && !_unlocked)
                 {
                     unlockToolstripMenuItem.Visible = true;
                     exitToolstripMenuItem.Visible = false;
@@ -729,13 +740,14 @@ namespace CameraNetwork
         }
 
         /// <summary>
-        /// The right password puts Exit back in Unlock's place.
+        /// The right password puts Exit back in Unlock's place, and keeps it there.
         /// </summary>
         private void unlockToolstripMenuItem_Click(object sender, EventArgs e)
         {
             CheckPassword cp = new CheckPassword();
             if (cp.ShowDialog() == DialogResult.OK)
             {
+                _unlocked = true;
                 unlockToolstripMenuItem.Visible = false;
                 exitToolstripMenuItem.Visible = true;
             }

@@ -23,7 +23,7 @@ namespace AForge.Video
 
     /// <summary>
     /// A source of frames: Start begins delivering them through NewFrame on a thread of its own,
-    /// Stop ends that and waits for the thread.
+    /// Stop ends that, and a fetch in flight, and waits for the thread.
     /// </summary>
     public interface IVideoSource
     {
@@ -66,11 +66,21 @@ namespace AForge.Video
                 return;
             }
             _stop = true;
-            _thread.Join();
+            while (!_thread.Join(10))
+            {
+                Interrupt();
+            }
             _thread = null;
         }
 
         protected abstract Bitmap Fetch();
+
+        /// <summary>
+        /// Ends a fetch in flight. A camera's frame comes at once and needs nothing.
+        /// </summary>
+        protected virtual void Interrupt()
+        {
+        }
 
         private void Run()
         {
@@ -111,9 +121,12 @@ namespace AForge.Video
         public string Login { get; set; }
         public string Password { get; set; }
 
+        private volatile HttpWebRequest _request;
+
         protected override Bitmap Fetch()
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Source);
+            _request = request;
             request.Timeout = 10000;
             if (!string.IsNullOrEmpty(Login))
             {
@@ -129,6 +142,18 @@ namespace AForge.Video
                 {
                     return new Bitmap(image);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Aborts the request, which a server that never answers would hold for its timeout.
+        /// </summary>
+        protected override void Interrupt()
+        {
+            HttpWebRequest request = _request;
+            if (request != null)
+            {
+                request.Abort();
             }
         }
     }
