@@ -124,6 +124,19 @@ namespace Tests
             });
         }
 
+        /// <summary>
+        /// The first stored-face box's image, as PNG.
+        /// </summary>
+        private static byte[] FirstFace(MainForm form)
+        {
+            PictureBoxControlArray boxes = (PictureBoxControlArray)typeof(MainForm).GetField("picBoxControlArray", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            using (MemoryStream png = new MemoryStream())
+            {
+                boxes[0].Image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                return png.ToArray();
+            }
+        }
+
         private static int Messages(Action run)
         {
             int shown = 0;
@@ -150,6 +163,9 @@ namespace Tests
             Click(bob, "btnNext");
             Assert.Equal("2/2", Find<Label>(bob, "lblPersonCount").Text);
             Assert.Equal("Bob", Find<Label>(bob, "lblPersonName").Text);
+            byte[] bobsFace = FirstFace(bob);
+            ((ToolStripSplitButton)Item(bob, "btnGetImages")).PerformButtonClick();
+            Assert.Equal(bobsFace, FirstFace(bob));
             Assert.True(Find<Button>(bob, "btnPrevious").Enabled);
             Click(bob, "btnPrevious");
             Assert.Equal("1/2", Find<Label>(bob, "lblPersonCount").Text);
@@ -184,6 +200,11 @@ namespace Tests
 
             Assert.Equal(1, Messages(() => form.SaveRecordToDB("E1")));
             Assert.Equal("Eve|10", Sqlite("select Name, (select count(*) from Images where Id = 'E1') from Employees;"));
+
+            // The readers that found E1 are left open, as SQL Server allows; the catalog stays in WAL
+            // mode, so the next write goes on beside them.
+            Assert.Equal(0, Messages(() => Click(form, "btnSave")));
+            Assert.Equal("wal\nEve", Sqlite("pragma journal_mode; select Name from Employee;"));
             form.Dispose();
         }
     }

@@ -1084,7 +1084,7 @@ namespace FaceRecognition
 
         private void btnTakeSnapshot_Click(object sender, EventArgs e)
         {
-
+            btnCapture_Click(sender, e);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -1094,7 +1094,7 @@ namespace FaceRecognition
 
         private void newPersonToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            
+            btnNewPerson_Click(sender, e);
         }
 
         /// <summary>
@@ -1128,8 +1128,8 @@ namespace FaceRecognition
         {
 
             employeeRecordII = GetRecordsFromDBII();
-            // If the Employee table has no rows, ElementAt(0) throws.
-            MemoryStream[] stream = this.GetImageData(employeeRecordII.ElementAt(0));
+            // If the Employee table has no rows, ElementAt throws.
+            MemoryStream[] stream = this.GetImageData(employeeRecordII.ElementAt(personIndex));
 
             if (picBoxControlArray.Count > 0)
             {

@@ -30,8 +30,9 @@ namespace System.Data.SqlClient
         }
 
         /// <summary>
-        /// Opens the catalog's SQLite file, which must exist; readers and writers on other
-        /// connections wait for each other up to five seconds.
+        /// Opens the catalog's SQLite file, which must exist, in WAL mode, so that a reader left
+        /// open does not hold back writes; writers on other connections wait for each other up to
+        /// five seconds.
         /// </summary>
         public void Open()
         {
@@ -48,7 +49,7 @@ namespace System.Data.SqlClient
             {
                 throw new SqlException("Cannot open database \"" + catalog + "\" requested by the login (" + file + " is missing).", null);
             }
-            Inner = new SqliteConnection("Data Source=" + file + ";Version=3");
+            Inner = new SqliteConnection("Data Source=" + file + ";Version=3;Journal Mode=Wal");
             Inner.Open();
             using (SqliteCommand timeout = new SqliteCommand("PRAGMA busy_timeout = 5000", Inner))
             {
