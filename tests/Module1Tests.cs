@@ -26,8 +26,8 @@ namespace Tests
             fixed (sbyte* data = pixels)
             {
                 _IplImage image = new _IplImage { imageData = data, widthStep = 8 };
-                // Row 2 reads columns 2 to 5 of row 1: 1 + 2 + 3 - 56.
-                Assert.Equal(-50, Module1.GetExternPerimeter(3, 5, 2, 8, 10, &image));
+                // Row 2 reads columns 3 to 6 of row 1: 2 + 3 - 56 + 50.
+                Assert.Equal(-1, Module1.GetExternPerimeter(3, 5, 2, 8, 10, &image));
                 // Row 0 has no row above: only the border terms count.
                 Assert.Equal(1 + (0 - 5), Module1.GetExternPerimeter(0, 5, 0, 8, 10, &image));
             }

@@ -25,12 +25,12 @@ internal partial class Module1
     internal static int __native_startup_state;
 
     /// <summary>
-    /// The native part of the module is initialized.
+    /// The per-process part of the module is initialized.
     /// </summary>
     internal static bool hs;
 
     /// <summary>
-    /// The per-process part of the module is initialized.
+    /// The native part of the module is initialized.
     /// </summary>
     internal static bool hu;
 
@@ -62,7 +62,7 @@ internal partial class Module1
     internal static int lp;
 
     /// <summary>
-    /// The module has native initializers to run. This managed half holds no initializer table.
+    /// The module has per-process initializers to run. This managed half holds no initializer table.
     /// </summary>
     internal static bool ov()
     {
@@ -70,7 +70,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The module has per-process initializers to run. This managed half holds no initializer table.
+    /// The module has native initializers to run. This managed half holds no initializer table.
     /// </summary>
     internal static bool ow()
     {
@@ -85,12 +85,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Initializes the module for this domain: the default domain's part first, then the unload
-    /// registration; the module counts as initialized once both are done.
+    /// Initializes the module for this domain: the default domain's part first, while its start-up
+    /// is pending, then the unload registration; the module counts as initialized once both are
+    /// done.
     /// </summary>
     internal static unsafe void po(d.LanguageSupport* support)
     {
-        if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+        if (IsStartupPending())
         {
             ReportAppDomainInitFailure(support);
         }
@@ -271,18 +272,32 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Drops the matrix's reference to its CvMat, releasing the header with its last reference,
-    /// and clears the matrix.
+    /// Drops the matrix's reference to its CvMat, as th raises it: from its header count, releasing
+    /// the header with its last reference, else from its data count, freeing the count with its
+    /// last reference and clearing the refcount pointer; then clears the matrix.
     /// </summary>
     internal static unsafe void ti(CvMatrix* matrix)
     {
         var mat = (nint)(*(int*)matrix);
-        if (mat != 0 && *(int*)(mat + 12) != 0)
+        if (mat != 0)
         {
-            *(int*)(mat + 12) -= 1;
-            if (*(int*)(mat + 12) == 0)
+            if (*(int*)(mat + 12) != 0)
             {
-                cvReleaseMat((CvMat**)matrix);
+                *(int*)(mat + 12) -= 1;
+                if (*(int*)(mat + 12) == 0)
+                {
+                    cvReleaseMat((CvMat**)matrix);
+                }
+            }
+            else if (*(int*)(mat + 8) != 0)
+            {
+                var refcount = (int*)(nint)(*(int*)(mat + 8));
+                *refcount -= 1;
+                if (*refcount == 0)
+                {
+                    cvFree_(refcount);
+                    *(int*)(mat + 8) = 0;
+                }
             }
         }
         *(int*)matrix = 0;

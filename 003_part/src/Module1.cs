@@ -2350,7 +2350,7 @@ internal partial class Module1
     /// Measures the outer-edge contribution of one run of pixels, from start to end, on the given
     /// row. Touching the image border counts first: a run reaching column 0 adds one, and so does a
     /// run reaching the last column. When an outline image is given and the row has a row above it,
-    /// the signed bytes of row - 1 under the run are added, taking in one extra column on the left.
+    /// the signed bytes of row - 1 under the run are added, taking in one extra column on the right.
     /// </summary>
     internal static unsafe double GetExternPerimeter(int start, int end, int row, int width, int height, _IplImage* imatgePerimetreExtern)
     {
@@ -2375,11 +2375,11 @@ internal partial class Module1
                 // already counted from the unclamped start and end.
                 if (start < 0) start = 1;
                 if (end >= width) end = width - 2;
-                // The pointer starts one column before start on row - 1, with widthStep bytes per
-                // row.
-                imextern = (sbyte*)(((nint)imatgePerimetreExtern->imageData) + (row - 1) * imatgePerimetreExtern->widthStep + start - 1);
-                // Reads columns start - 1 through end inclusive. Example: start 3 and end 5 read
-                // columns 2, 3, 4 and 5 of the row above, four bytes in all.
+                // The pointer starts at column start of row - 1, with widthStep bytes per row.
+                imextern = (sbyte*)(((nint)imatgePerimetreExtern->imageData) + (row - 1) * imatgePerimetreExtern->widthStep + start);
+                // The loop runs from start - 1 to end, one byte a step from the pointer, so it reads
+                // columns start through end + 1. Example: start 3 and end 5 read columns 3, 4, 5
+                // and 6 of the row above, four bytes in all.
                 for (c = start - 1; c <= end; c++)
                 {
                     // Each byte is read as sbyte, so a stored value above 127 adds a negative
