@@ -564,6 +564,9 @@ namespace CameraNetwork
             {
                 System.Diagnostics.Debug.WriteLine("Exit Error:" + ex.Message);
             }
+            // The tray icon goes before the form disposes of it: Mono's NotifyIcon, disposed while
+            // shown after a balloon tip, is removed again by its finalizer, which fails at exit.
+            this.notifyIcon1.Visible = false;
         }
 
         #region utility functions
