@@ -145,12 +145,16 @@ namespace Tests
 
                 Action<string, EventArgs> tray = (name, args) => typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { null, args });
+                Action<Form, string> enter = (dialog, password) =>
+                {
+                    dialog.Controls.OfType<TextBox>().Single().Text = password;
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                };
                 Action<string> answer = password => Dialogs.CloseEach(() => tray("notifyIcon1_MouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)), dialog =>
                 {
                     if (dialog is CheckPassword)
                     {
-                        dialog.Controls.OfType<TextBox>().Single().Text = password;
-                        dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                        enter(dialog, password);
                     }
                 });
                 answer("wrong");
@@ -162,11 +166,7 @@ namespace Tests
                 ToolStripMenuItem exit = Member<ToolStripMenuItem>(form, "exitToolstripMenuItem");
                 tray("notifyIcon1_Click", EventArgs.Empty);
                 Assert.Equal(new[] { true, false }, new[] { unlock.Available, exit.Available });
-                Dialogs.CloseEach(unlock.PerformClick, dialog =>
-                {
-                    dialog.Controls.OfType<TextBox>().Single().Text = "secret";
-                    dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                });
+                Dialogs.CloseEach(unlock.PerformClick, dialog => enter(dialog, "secret"));
                 tray("notifyIcon1_Click", EventArgs.Empty);
                 Assert.Equal(new[] { false, true }, new[] { unlock.Available, exit.Available });
                 form.Close();
