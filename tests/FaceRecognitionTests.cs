@@ -30,7 +30,9 @@ namespace Tests
         /// </summary>
         private string Sqlite(string sql)
         {
-            ProcessStartInfo start = new ProcessStartInfo("sqlite3", _database);
+            // The shell waits for a lock, as the program's own connections do: a reader the program
+            // left open may be closing in the finalizer.
+            ProcessStartInfo start = new ProcessStartInfo("sqlite3", "-cmd \".timeout 5000\" " + _database);
             start.UseShellExecute = false;
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
