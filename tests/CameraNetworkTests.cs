@@ -248,16 +248,19 @@ namespace Tests
                 Action<string, int, int> mouse = (name, x, y) => typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { tile, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
                 int right = form.ClientRectangle.Width, bottom = form.ClientRectangle.Height;
+                // The width as the tile has it now: under load Mono can still be replaying the X
+                // server's configure events, with the tile's first width of 150.
+                int width = tile.Width;
 
                 mouse("CameraControl_MouseDown", 0, 0);
                 // The grab point is (0, 0): the tile moves by the pointer's position.
-                mouse("CameraControl_MouseMove", -10 - 315, 0);
+                mouse("CameraControl_MouseMove", -10 - (width - 5), 0);
                 Assert.Equal(10, tile.Left);
-                mouse("CameraControl_MouseMove", -10 - 314, 0);
-                Assert.Equal(-314, tile.Left);
-                mouse("CameraControl_MouseMove", right - 5 + 314, 0);
-                Assert.Equal(-314, tile.Left);
-                mouse("CameraControl_MouseMove", right - 6 + 314, bottom - 50 - 20);
+                mouse("CameraControl_MouseMove", -10 - (width - 6), 0);
+                Assert.Equal(6 - width, tile.Left);
+                mouse("CameraControl_MouseMove", right - 5 + (width - 6), 0);
+                Assert.Equal(6 - width, tile.Left);
+                mouse("CameraControl_MouseMove", right - 6 + (width - 6), bottom - 50 - 20);
                 Assert.Equal(right - 6, tile.Left);
                 Assert.Equal(20, tile.Top);
                 mouse("CameraControl_MouseMove", 0, bottom - 51 - 20);
