@@ -1275,7 +1275,7 @@ namespace FaceRecognition
 
         private void btnPerson_ButtonClick(object sender, EventArgs e)
         {
-
+            btnNewPerson_Click(sender, e);
         }
 
         protected override void Dispose(bool disposing)
