@@ -174,6 +174,24 @@ namespace Tests
         }
 
         [Fact]
+        public void ResettingAfterALoadErrorSavesTheEmptyTable()
+        {
+            object[] broken = Device(2);
+            broken[6] = DBNull.Value;
+            Settings.Default.Cameras = Cameras(Device(1), broken);
+            MainForm form = new MainForm();
+            Dialogs.CloseEach(form.Show, dialog =>
+            {
+                if (dialog.Text == "Error")
+                {
+                    dialog.Controls.OfType<Button>().Single(b => b.Text.Contains("Yes")).PerformClick();
+                }
+            });
+            Settings.Default.Reload();
+            Assert.Equal(0, Settings.Default.Cameras.Rows.Count);
+        }
+
+        [Fact]
         public void ARequestThatIsNotGetGetsNoReply()
         {
             Settings.Default.Cameras = Cameras();

@@ -132,7 +132,8 @@ namespace CameraNetwork
                 }
                 // The current ScreenSaveActive value is kept so that Exit can put it back. Setting
                 // it to "0" turns the screensaver off while the app runs.
-                regkeyScreenSaver = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Control Panel").OpenSubKey("Desktop", true);
+                using (Microsoft.Win32.RegistryKey controlPanel = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Control Panel"))
+                    regkeyScreenSaver = controlPanel.OpenSubKey("Desktop", true);
                 origScreenSaveSetting = regkeyScreenSaver.GetValue("ScreenSaveActive");
                 regkeyScreenSaver.SetValue("ScreenSaveActive", "0");
                 Application.DoEvents();
@@ -527,8 +528,13 @@ namespace CameraNetwork
                     {
                         CameraWindow CameraControl = (CameraWindow)ctrl;
                         DataRow drConfigRow = Properties.Settings.Default.Cameras.Rows.Find(CameraControl.CameraConfig.CameraID);
-                        CameraControl.CameraRow.ItemArray.CopyTo(drConfigRow.ItemArray, 0);
-                        drConfigRow.AcceptChanges();
+                        // A reset after load errors has emptied the table, and its tiles have no
+                        // row to update.
+                        if (drConfigRow != null)
+                        {
+                            drConfigRow.ItemArray = CameraControl.CameraRow.ItemArray;
+                            drConfigRow.AcceptChanges();
+                        }
                     }
                 }
                 
@@ -559,6 +565,7 @@ namespace CameraNetwork
             try
             {
                 regkeyScreenSaver.SetValue("ScreenSaveActive", origScreenSaveSetting);
+                regkeyScreenSaver.Close();
             }
             catch (Exception ex)
             {

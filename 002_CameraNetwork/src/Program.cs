@@ -43,10 +43,8 @@ namespace CameraNetwork
                     myFirewall.IsWindowsFirewallOn(ref firewall);
                     if (firewall)
                     {
-                        // The path is built from the current directory, not the executable's
-                        // location, so it only names this program when launched from its own
-                        // folder.
-                        string CurrentUrl = Environment.CurrentDirectory + "\\CameraNetwork.exe";
+                        // The executable's own path, whatever folder the program was started from.
+                        string CurrentUrl = Application.ExecutablePath;
                         myFirewall.AddApplication(CurrentUrl, "CameraNetwork");
                     }
                 }
