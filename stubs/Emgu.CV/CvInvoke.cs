@@ -26,6 +26,18 @@ namespace Emgu.CV
             return channels == 1 ? new Image<Gray, byte>(size.Width, size.Height).Ptr : new Image<Bgr, byte>(size.Width, size.Height).Ptr;
         }
 
+        public static void cvReleaseStructuringElement(ref IntPtr ppElement)
+        {
+            GCHandle.FromIntPtr(ppElement).Free();
+            ppElement = IntPtr.Zero;
+        }
+
+        public static void cvReleaseImage(ref IntPtr image)
+        {
+            ((IDisposable)GCHandle.FromIntPtr(image).Target).Dispose();
+            image = IntPtr.Zero;
+        }
+
         public static void cvCopy(IntPtr src, IntPtr des, IntPtr mask)
         {
             IPixels from = Pixels(src), to = Pixels(des);

@@ -39,6 +39,7 @@ namespace EmguAnpr
 
         public bool LoadImage1(string fname)
         {
+            if (nSrc != null) nSrc.Dispose();
             nSrc = new Image<Bgr, byte>(fname);
 
             if (nSrc != null) imageready = true;
@@ -92,6 +93,10 @@ namespace EmguAnpr
 
             TmpImage.Dispose();
             KgImage.Dispose();
+            CvInvoke.cvReleaseImage(ref HchImg);
+            CvInvoke.cvReleaseImage(ref BlurImg);
+            CvInvoke.cvReleaseImage(ref BlackHat);
+            CvInvoke.cvReleaseStructuringElement(ref StrEle);
         }
 
         public Bitmap FindPlates()
@@ -153,6 +158,7 @@ namespace EmguAnpr
             // Copies the section at (0,0) in pixel units, so the result holds exactly the cropped
             // region at its original scale.
             g.DrawImage(source, 0, 0, section, GraphicsUnit.Pixel);
+            g.Dispose();
             return bitmap;
         }
 
@@ -190,12 +196,15 @@ namespace EmguAnpr
             process.StartInfo = start;
 
             Boolean result = process.Start();
+            // The error stream is drained alongside, so a full pipe can't stop gocr.
+            process.StandardError.ReadToEndAsync();
 
             StreamWriter input = process.StandardInput;
             StreamReader output = process.StandardOutput;
             string text = output.ReadToEnd();
             StreamReader error = process.StandardError;
             process.WaitForExit();
+            process.Close();
 
 
             return text;
