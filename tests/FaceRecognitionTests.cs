@@ -107,12 +107,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// Start Preparation, ten captures, and New Person with the names given.
+        /// Start Preparation, the captures given (ten by default), and New Person with the names
+        /// given.
         /// </summary>
-        private static void Prepare(MainForm form, string firstName, string surname, string id)
+        private static void Prepare(MainForm form, string firstName, string surname, string id, int faces = 10)
         {
             Item(form, "preparationToolStripMenuItem").PerformClick();
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < faces; i++)
             {
                 Click(form, "btnCapture");
             }
@@ -190,9 +191,27 @@ namespace Tests
         }
 
         [Fact]
+        public void WithoutAFrameCaptureTakesNothingAndRecognizeAsksForTraining()
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            Item(form, "preparationToolStripMenuItem").PerformClick();
+            Click(form, "btnCapture");
+            Item(form, "startRecognitionToolStripMenuItem").PerformClick();
+            Click(form, "btnCapture");
+            Assert.Equal(1, Messages(() => Click(form, "btnRecognize")));
+            form.Dispose();
+        }
+
+        [Fact]
         public void SaveRecordToDBStoresTheFirstNameAndRefusesAnIdThatExists()
         {
             MainForm form = CameraOn("left");
+            // A save that fails at the fourth face, with three captured, is rolled back whole.
+            Prepare(form, "Fay", "Hill", "F2", 3);
+            Assert.Equal(2, Messages(() => form.SaveRecordToDB("F2")));
+            Assert.Equal("0|0", Sqlite("select count(*), (select count(*) from Images where Id = 'F2') from Employees where Id = 'F2';"));
+
             Prepare(form, "Eve", "Moss", "E1");
             Assert.False(form.RecordExists("E1"));
 
@@ -203,8 +222,7 @@ namespace Tests
             Assert.Equal(1, Messages(() => form.SaveRecordToDB("E1")));
             Assert.Equal("Eve|10", Sqlite("select Name, (select count(*) from Images where Id = 'E1') from Employees;"));
 
-            // The readers that found E1 are left open, as SQL Server allows; the catalog stays in WAL
-            // mode, so the next write goes on beside them.
+            // The catalog stays in WAL mode, and the next write goes on.
             Assert.Equal(0, Messages(() => Click(form, "btnSave")));
             Assert.Equal("wal\nEve", Sqlite("pragma journal_mode; select Name from Employee;"));
             form.Dispose();

@@ -274,7 +274,8 @@ namespace FaceRecognition
 
     string sqlStr2 = "select * from Employees where Id=@Id";
 
-    SqlCommand cmd1 = new SqlCommand(sqlStr2, GetConnection());
+    SqlConnection connection = GetConnection();
+    SqlCommand cmd1 = new SqlCommand(sqlStr2, connection);
     // A null Id is replaced by an empty string because a null AddWithValue value is sent as an
     // unsupplied parameter.
     cmd1.Parameters.AddWithValue("@Id", employeeID ?? string.Empty);
@@ -301,7 +302,7 @@ namespace FaceRecognition
             }
             finally
             {
-                GetConnection().Close();
+                connection.Close();
             }
 
 
@@ -324,7 +325,9 @@ namespace FaceRecognition
 
         else
         {
-            using (SqlTransaction Transact = GetConnection().BeginTransaction())
+            // The transaction and its commands share one connection, so a rollback undoes them all.
+            SqlConnection connection = GetConnection();
+            using (SqlTransaction Transact = connection.BeginTransaction())
             {
 
             try
@@ -332,7 +335,7 @@ namespace FaceRecognition
                 //First parts saves date to Employee table 
                 string sqlStr1 = "insert into Employees(Id,Name,Surname,Date) Values(@Id,@Name,@Surname,@Date)";
 
-                SqlCommand cmd = new SqlCommand(sqlStr1, GetConnection());
+                SqlCommand cmd = new SqlCommand(sqlStr1, connection, Transact);
 
                 Date = DateTime.Now;
 
@@ -351,7 +354,7 @@ namespace FaceRecognition
 
                 string sqlStr2 = "insert into Images(Id,Picture) Values(@Id,@Pic)";
 
-                SqlCommand cmd2 = new SqlCommand(sqlStr2, GetConnection());
+                SqlCommand cmd2 = new SqlCommand(sqlStr2, connection, Transact);
 
                 // This requires ten captured faces in MyControlArray. Index i must exist or the
                 // cast fails.
@@ -403,7 +406,7 @@ namespace FaceRecognition
         finally
         {
 
-            GetConnection().Close();
+            connection.Close();
 
         }
 
@@ -426,10 +429,11 @@ namespace FaceRecognition
             //First parts saves date to Employee table 
             string sqlStr1 = "insert into Employee(Id,Name,Surname,Date,Pict1,Pict2,Pict3,Pict4,Pict5,Pict6,Pict7,Pict8,Pict9,Pict10)  Values(@Id,@Name,@Surname,@Date,@Pict1,@Pict2,@Pict3,@Pict4,@Pict5,@Pict6,@Pict7,@Pict8,@Pict9,@Pict10)";
 
+            SqlConnection connection = GetConnection();
             try
             {
 
-                SqlCommand cmd = new SqlCommand(sqlStr1, GetConnection());
+                SqlCommand cmd = new SqlCommand(sqlStr1, connection);
 
                 Date = DateTime.Now;
 
@@ -483,7 +487,7 @@ namespace FaceRecognition
             finally
             {
 
-                GetConnection().Close();
+                connection.Close();
 
             }
 
@@ -616,7 +620,8 @@ namespace FaceRecognition
                                 + " FROM     Employee "
                                  + " WHERE (Id=@Id)";
 
-            SqlCommand cmd = new SqlCommand(sqlStr, GetConnection());
+            SqlConnection connection = GetConnection();
+            SqlCommand cmd = new SqlCommand(sqlStr, connection);
             cmd.Parameters.AddWithValue("@Id", EmpId ?? string.Empty);
 
 
@@ -671,7 +676,7 @@ namespace FaceRecognition
 
             finally
             {
-                GetConnection().Close();
+                connection.Close();
             }
 
 
@@ -696,7 +701,8 @@ namespace FaceRecognition
                                 
 
 
-            SqlCommand cmd = new SqlCommand(sqlStr, GetConnection());
+            SqlConnection connection = GetConnection();
+            SqlCommand cmd = new SqlCommand(sqlStr, connection);
 
 
             try
@@ -748,7 +754,7 @@ namespace FaceRecognition
 
             finally
             {
-                GetConnection().Close();
+                connection.Close();
             }
 
 
@@ -774,7 +780,8 @@ namespace FaceRecognition
                                 + " Images ON Employees.Id = Images.Id "
                                  + " WHERE (Employees.Id=@Id)";
 
-            SqlCommand cmd = new SqlCommand(sqlStr, GetConnection());
+            SqlConnection connection = GetConnection();
+            SqlCommand cmd = new SqlCommand(sqlStr, connection);
             cmd.Parameters.AddWithValue("@Id", EmpId ?? string.Empty);
 
 
@@ -822,7 +829,7 @@ namespace FaceRecognition
 
             finally
             {
-                GetConnection().Close();
+                connection.Close();
             }
 
 
@@ -883,6 +890,10 @@ namespace FaceRecognition
         /// </summary>
         private void btnCapture_Click(object sender, EventArgs e)
         {
+            // Nothing is captured before the camera has shown a frame.
+            if (myImage == null)
+                return;
+
             if (preparationMode == true)
             {
                 // The count stops at 10 because the save loops read exactly indices 0 to 9 of
@@ -1000,14 +1011,18 @@ namespace FaceRecognition
 
           
 
-            Image<Gray, byte> eyeImageOne = new Image<Gray, byte>(imageBoxRecognition.Image.Bitmap);
-
             // A recognizer only exists after TrainingStart has run on at least one image.
             if (imageRecognizer == null || grayImages.Count() <= 0)
             {
                 System.Windows.Forms.MessageBox.Show("You have not done the training phase!");
                 return;
             }
+
+            // Nothing is recognized before a face has been captured.
+            if (imageBoxRecognition.Image == null)
+                return;
+
+            Image<Gray, byte> eyeImageOne = new Image<Gray, byte>(imageBoxRecognition.Image.Bitmap);
 
             // The result is one of the labels built in PrepareImagesAndLabelsArrayDBVersion.
             string recognizedPerson = imageRecognizer.Recognize(eyeImageOne);

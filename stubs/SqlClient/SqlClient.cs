@@ -86,6 +86,11 @@ namespace System.Data.SqlClient
             _inner = inner;
         }
 
+        internal SqliteTransaction Inner
+        {
+            get { return _inner; }
+        }
+
         public void Commit()
         {
             _inner.Commit();
@@ -133,6 +138,12 @@ namespace System.Data.SqlClient
         {
             _inner = new SqliteCommand(cmdText, connection == null ? null : connection.Inner);
             Parameters = new SqlParameterCollection(_inner);
+        }
+
+        public SqlCommand(string cmdText, SqlConnection connection, SqlTransaction transaction)
+            : this(cmdText, connection)
+        {
+            _inner.Transaction = transaction.Inner;
         }
 
         public SqlParameterCollection Parameters { get; private set; }
