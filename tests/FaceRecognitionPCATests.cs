@@ -106,28 +106,30 @@ namespace Tests
         }
 
         [Fact]
-        public void AnImageSelectedBeforeTrainingSaysSo()
+        public void TrainingBeforeAFolderAndAnImageSelectedBeforeTrainingSaySo()
         {
             string testing = Folder("alice.new.png");
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                ChooseFolder(form, "folderBrowserTestingImages", "btnTestingImagesSlection", testing);
                 int shown = 0;
-                Dialogs.CloseEach(() => Select(Find<ListView>(form, "lstViewTestImages"), 4), dialog => shown++);
+                Dialogs.CloseEach(() => Find<Button>(form, "btnTrainingStart").PerformClick(), dialog => shown++);
                 Assert.Equal(1, shown);
+                ChooseFolder(form, "folderBrowserTestingImages", "btnTestingImagesSlection", testing);
+                Dialogs.CloseEach(() => Select(Find<ListView>(form, "lstViewTestImages"), 4), dialog => shown++);
+                Assert.Equal(2, shown);
                 Assert.Equal("", Find<TextBox>(form, "textBox1").Text);
             }
         }
 
         [Fact]
-        public void GetImagesPathListsEveryFileJoinedWithABackslash()
+        public void GetImagesPathListsTheImagesJoinedWithABackslash()
         {
-            string folder = Folder("alice.1.png");
+            string folder = Folder("alice.1.png", "bob.2.JPG");
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "not an image");
             using (MainForm form = new MainForm())
             {
-                Assert.Equal(new[] { folder + "\\alice.1.png", folder + "\\notes.txt" }, form.GetImagesPath(folder).OrderBy(p => p));
+                Assert.Equal(new[] { folder + "\\alice.1.png", folder + "\\bob.2.JPG" }, form.GetImagesPath(folder).OrderBy(p => p));
             }
         }
     }

@@ -85,7 +85,7 @@ namespace FaceRecognitionPCA
         }
         /// <summary>
         /// Fills grayImages and grayImagesLabels so that index i of both refers to
-        /// imagesPathTraining[i]. Every file in the folder is loaded as an image.
+        /// imagesPathTraining[i]. Every listed file is loaded as an image.
         /// </summary>
         private void PrepareImagesAndLabelsArray()
         {
@@ -98,6 +98,8 @@ namespace FaceRecognitionPCA
                 //all pictures resize into our standard!!!
                 Image<Bgr, byte> resizedImg = img.Resize(128, 120, Emgu.CV.CvEnum.INTER.CV_INTER_LINEAR,false);
                 grayImages[i] = resizedImg.Convert<Gray, Byte>();
+                img.Dispose();
+                resizedImg.Dispose();
             }
 
             // Now from our list path we extract the personname(layer), so eg if the path is like this " D:\\pics\\tammy5.bmp " then we need to extract the name in the middle: tammy
@@ -107,22 +109,24 @@ namespace FaceRecognitionPCA
                  //since names are capulated with extention taht is ".",so we need to find the "." index within the name
                 int startIndex = imagesPathTraining[j].IndexOf('.', imagesPathTraining[j].LastIndexOf('\\') + 1);
                 int endIndex = imagesPathTraining[j].LastIndexOf('\\');
-                grayImagesLabels[j] = imagesPathTraining[j].Substring(endIndex + 1, startIndex - (endIndex + 1));
+                grayImagesLabels[j] = imagesPathTraining[j].Substring(endIndex + 1, startIndex - (endIndex + 1)).TrimEnd("0123456789".ToCharArray());
 
             }
         }
         /// <summary>
-        /// Lists every file in the folder, not only images. Paths are joined with a backslash,
-        /// which the list views rely on when they strip the folder.
+        /// Lists the folder's image files, known by their extensions. Paths are joined with a
+        /// backslash, which the list views rely on when they strip the folder.
         /// </summary>
         public List<string> GetImagesPath(string folderName)
         {
+            string[] imageExtensions = { ".bmp", ".gif", ".jpeg", ".jpg", ".png", ".tif", ".tiff" };
             DirectoryInfo dir = new DirectoryInfo(folderName);
             FileInfo[] fileName = dir.GetFiles();
             List<string> files = new List<string>();
             for (int i = 0; i < fileName.Length; i++)
             {
-                files.Add(string.Format("{0}\\{1}", folderName, fileName[i].Name));
+                if (Array.IndexOf(imageExtensions, fileName[i].Extension.ToLowerInvariant()) >= 0)
+                    files.Add(string.Format("{0}\\{1}", folderName, fileName[i].Name));
             }
             return files;
         }
@@ -132,6 +136,11 @@ namespace FaceRecognitionPCA
         /// </summary>
         private void btnTrainingStart_Click(object sender, EventArgs e)
         {
+            if (grayImages == null)
+            {
+                MessageBox.Show("You have not selected the training folder!");
+                return;
+            }
             lblTrainingEnd.Text = "Training has started!";
             lblTrainingEnd.ForeColor= System.Drawing.Color.Blue;
             termCrit = new MCvTermCriteria (0.001);
@@ -188,6 +197,8 @@ namespace FaceRecognitionPCA
                     Image<Bgr, byte> selectedImg = new Image<Bgr, byte>(imagesPathTesting[selectedObj[0] - 4]);
                     // Resized like the training images before recognition.
                     Image<Bgr, byte>resizedSelectedImg = selectedImg.Resize(128, 120, Emgu.CV.CvEnum.INTER.CV_INTER_LINEAR, false);
+                    selectedImg.Dispose();
+                    if (imageBoxTestSelected.Image != null) imageBoxTestSelected.Image.Dispose();
                     imageBoxTestSelected.Image = resizedSelectedImg;
                     // imageRecognizer stays null until the training button has been pressed.
                     if (imageRecognizer == null)
