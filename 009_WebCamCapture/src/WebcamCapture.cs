@@ -21,6 +21,13 @@ namespace WebCamCapture
             {
                 components.Dispose();
             }
+            // A form closed while capturing stops taking frames and lets the camera go.
+            if (disposing)
+            {
+                Application.Idle -= new EventHandler(this.ProcessCapture);
+                if (_camCapture != null)
+                    _camCapture.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -124,6 +131,9 @@ namespace WebCamCapture
         public void ProcessCapture(object sender, System.EventArgs arg)
         {
             Image<Bgr, byte> camImage = _camCapture.QueryFrame();
+            // A camera that is not ready yet gives no frame; the next idle pass asks again.
+            if (camImage == null)
+                return;
 
             // Points are in frame pixels and are drawn into the frame before it is shown.
             camImage.Draw(new LineSegment2DF(new PointF(25, 45), new PointF(300, 90)), new Bgr(200, 120, 100), 2);

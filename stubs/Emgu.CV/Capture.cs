@@ -7,7 +7,7 @@ using Emgu.CV.Util;
 
 namespace Emgu.CV
 {
-    public class Capture
+    public class Capture : System.IDisposable
     {
         private readonly FrameSource _frames = new FrameSource();
         private double _width = 640, _height = 480, _fps = 30;
@@ -18,6 +18,13 @@ namespace Emgu.CV
             {
                 return new Image<Bgr, byte>(frame);
             }
+        }
+
+        /// <summary>
+        /// There is no device to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         public double GetCaptureProperty(CAP_PROP property)
