@@ -47,8 +47,10 @@ namespace ImageViewerDisplay
 
                 }
             }
-            catch
+            catch (Exception e)
             {
+                // An image that can't be read or shown is reported, not passed over in silence.
+                Console.Error.WriteLine(e.Message);
             }
  
         }
