@@ -49,7 +49,7 @@ namespace Tests
         public void TheHandleSlotHoldsItsTargetUntilFreed()
         {
             int slot = 0;
-            j* handle = Module1.AllocateHandle((j*)&slot);
+            HandleSlot* handle = Module1.AllocateHandle((HandleSlot*)&slot);
             Assert.NotEqual(0, slot);
             Assert.Null(Module1.GetHandleTarget(handle));
             Module1.SetHandleTarget(handle, "The C++ module failed to load.\n");
@@ -64,28 +64,28 @@ namespace Tests
             try
             {
                 Module1.AppExitRegistrations = 0;
-                Module1.hv = 2;
+                Module1.DomainCount = 2;
                 Module1.OnAppDomainExit(null, null);
-                Assert.Equal(2, Module1.hv);
+                Assert.Equal(2, Module1.DomainCount);
 
                 Module1.AppExitRegistrations = 1;
                 Module1.OnAppDomainExit(null, null);
                 Module1.OnAppDomainExit(null, null);
-                Assert.Equal(1, Module1.hv);
+                Assert.Equal(1, Module1.DomainCount);
                 Assert.Equal(1, Module1.AppExitGuard);
 
-                // The caller that brings hv to zero also runs the process-wide exit.
+                // The caller that brings DomainCount to zero also runs the process-wide exit.
                 Module1.ResetAppExitGuard();
-                Module1.hs = true;
+                Module1.InitializedPerProcess = true;
                 Module1.OnAppDomainExit(null, null);
-                Assert.Equal(0, Module1.hv);
-                Assert.False(Module1.hs);
+                Assert.Equal(0, Module1.DomainCount);
+                Assert.False(Module1.InitializedPerProcess);
             }
             finally
             {
                 Module1.ResetAppExitRegistrations();
                 Module1.ResetAppExitGuard();
-                Module1.hv = 0;
+                Module1.DomainCount = 0;
             }
         }
 
@@ -116,13 +116,13 @@ namespace Tests
         }
 
         [Fact]
-        public void InsertionSortPointsTakesAHeapApartInOrder()
+        public void SortPointHeapTakesAHeapApartInOrder()
         {
             // A heap by row, then column: no point is below either of its children.
             CvPoint[] heap = { P(9), P(7), P(8, 5), P(3), P(5), P(8, 2), P(1) };
             fixed (CvPoint* p = heap)
             {
-                Module1.InsertionSortPoints(p, p + heap.Length, default(CBlob.comparaCvPoint));
+                Module1.SortPointHeap(p, p + heap.Length, default(CBlob.comparaCvPoint));
             }
             Assert.Equal(new[] { "1,0", "3,0", "5,0", "7,0", "8,2", "8,5", "9,0" }, heap.Select(q => q.y + "," + q.x));
         }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 /// <summary>
-/// The members Module1 uses and nothing declared, under the decompiler's names. Like the routines
+/// The members Module1 uses and nothing else declares. Like the routines
 /// they serve, those that lay out native records read and write pointers as 4-byte words.
 /// </summary>
 internal partial class Module1
@@ -27,44 +27,44 @@ internal partial class Module1
     /// <summary>
     /// The per-process part of the module is initialized.
     /// </summary>
-    internal static bool hs;
+    internal static bool InitializedPerProcess;
 
     /// <summary>
     /// The native part of the module is initialized.
     /// </summary>
-    internal static bool hu;
+    internal static bool InitializedNative;
 
     /// <summary>
     /// The module is initialized for this domain.
     /// </summary>
-    internal static bool ht;
+    internal static bool InitializedForDomain;
 
     /// <summary>
     /// The C runtime was started for this module, so OnUnmanagedExit owes it a _cexit.
     /// </summary>
-    internal static bool ie;
+    internal static bool CrtStarted;
 
     /// <summary>
-    /// How many application domains have taken the module; the last to leave runs pr.
+    /// How many application domains have taken the module; the last to leave runs RunProcessExit.
     /// </summary>
-    internal static int hv;
+    internal static int DomainCount;
 
     /// <summary>
     /// Heads the facet list: each node is a next pointer and a facet pointer.
     /// </summary>
-    internal static unsafe std._Fac_node* kd;
+    internal static unsafe std._Fac_node* FacetList;
 
     /// <summary>
     /// The module's exit list: its encoded begin and end, and its capacity in entries.
     /// </summary>
-    internal static unsafe delegate*<void>* lq;
-    internal static unsafe delegate*<void>* lr;
-    internal static int lp;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
+    internal static unsafe delegate*<void>* __onexitend_m;
+    internal static int __exit_list_size_m;
 
     /// <summary>
     /// The module has per-process initializers to run. This managed half holds no initializer table.
     /// </summary>
-    internal static bool ov()
+    internal static bool HasPerProcessInitializers()
     {
         return false;
     }
@@ -72,7 +72,7 @@ internal partial class Module1
     /// <summary>
     /// The module has native initializers to run. This managed half holds no initializer table.
     /// </summary>
-    internal static bool ow()
+    internal static bool HasNativeInitializers()
     {
         return false;
     }
@@ -80,7 +80,7 @@ internal partial class Module1
     /// <summary>
     /// Initializes the default domain: its initializer table is empty here.
     /// </summary>
-    internal static void oz()
+    internal static void RunDefaultDomainInitializers()
     {
     }
 
@@ -89,20 +89,20 @@ internal partial class Module1
     /// is pending, then the unload registration; the module counts as initialized once both are
     /// done.
     /// </summary>
-    internal static unsafe void po(d.LanguageSupport* support)
+    internal static unsafe void InitializeForDomain(CrtImplementationDetails.LanguageSupport* support)
     {
         if (IsStartupPending())
         {
-            ReportAppDomainInitFailure(support);
+            InitializeDefaultDomain(support);
         }
-        ReportUnloadRegistrationFailure(support);
-        ht = true;
+        RegisterForUnload(support);
+        InitializedForDomain = true;
     }
 
     /// <summary>
     /// Runs when the last domain has left: the module's process-wide exit.
     /// </summary>
-    internal static unsafe void pr()
+    internal static unsafe void RunProcessExit()
     {
         OnUnmanagedExit(null);
     }
@@ -126,10 +126,10 @@ internal partial class Module1
     /// </summary>
     internal static void _exit_callback()
     {
-        if (lp != 0)
+        if (__exit_list_size_m != 0)
         {
             RunModuleExitList();
-            lp = 0;
+            __exit_list_size_m = 0;
         }
     }
 
@@ -146,9 +146,9 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static unsafe void RunModuleExitList()
     {
-        RunExitList(lq, lr);
-        lq = null;
-        lr = null;
+        RunExitList(__onexitbegin_m, __onexitend_m);
+        __onexitbegin_m = null;
+        __onexitend_m = null;
     }
 
     /// <summary>
@@ -200,7 +200,7 @@ internal partial class Module1
     /// <summary>
     /// Stores the thread data in a new handle.
     /// </summary>
-    internal static unsafe void rb(object value)
+    internal static unsafe void AllocateThreadData(object value)
     {
         ThreadDataHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
@@ -208,7 +208,7 @@ internal partial class Module1
     /// <summary>
     /// The thread data, or null when none is stored.
     /// </summary>
-    internal static unsafe object rc()
+    internal static unsafe object GetThreadDataObject()
     {
         return ThreadDataHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(ThreadDataHandle)).Target;
     }
@@ -216,7 +216,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the thread data's handle.
     /// </summary>
-    internal static unsafe void rd()
+    internal static unsafe void FreeThreadData()
     {
         if (ThreadDataHandle != null)
         {
@@ -228,7 +228,7 @@ internal partial class Module1
     /// <summary>
     /// Destroys a facet node: its facet drops a reference and is deleted when none is left.
     /// </summary>
-    internal static unsafe void qu(std._Fac_node* node)
+    internal static unsafe void ReleaseNodeFacet(std._Fac_node* node)
     {
         var facet = (std.locale.facet*)(*(int*)(((nint)node) + 4));
         delete((void*)ReleaseFacet(facet));
@@ -238,7 +238,7 @@ internal partial class Module1
     /// The container an iterator is bound to: the iterator's first word points at the container's
     /// aux record, whose first word points back at the container.
     /// </summary>
-    internal static unsafe std._Container_base_aux* ru(std._Iterator_base_aux* iterator)
+    internal static unsafe std._Container_base_aux* GetIteratorContainer(std._Iterator_base_aux* iterator)
     {
         return GetAuxContBase((std._Aux_cont*)(*(int*)iterator));
     }
@@ -246,7 +246,7 @@ internal partial class Module1
     /// <summary>
     /// Releases the IplImage that the image's first word holds.
     /// </summary>
-    internal static unsafe void sh(CvImage* image)
+    internal static unsafe void ReleaseIplImage(CvImage* image)
     {
         cvReleaseImage((_IplImage**)image);
     }
@@ -255,7 +255,7 @@ internal partial class Module1
     /// Adds a reference to the matrix's CvMat: to its header count when it has one, else to its
     /// data count (CvMat: type, step, refcount pointer, hdr_refcount).
     /// </summary>
-    internal static unsafe void th(CvMatrix* matrix)
+    internal static unsafe void AddMatrixReference(CvMatrix* matrix)
     {
         var mat = (nint)(*(int*)matrix);
         if (mat != 0)
@@ -272,11 +272,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Drops the matrix's reference to its CvMat, as th raises it: from its header count, releasing
+    /// Drops the matrix's reference to its CvMat, as AddMatrixReference raises it: from its header count, releasing
     /// the header with its last reference, else from its data count, freeing the count with its
     /// last reference and clearing the refcount pointer; then clears the matrix.
     /// </summary>
-    internal static unsafe void ti(CvMatrix* matrix)
+    internal static unsafe void ReleaseMatrixReference(CvMatrix* matrix)
     {
         var mat = (nint)(*(int*)matrix);
         if (mat != 0)
@@ -306,7 +306,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the base filter's fields, the 180 bytes after its vtable word.
     /// </summary>
-    internal static unsafe void um(CvBaseImageFilter* target, CvBaseImageFilter* source)
+    internal static unsafe void CopyBaseFilterFields(CvBaseImageFilter* target, CvBaseImageFilter* source)
     {
         Buffer.MemoryCopy((void*)(((nint)source) + 4), (void*)(((nint)target) + 4), 180, 180);
     }
@@ -314,7 +314,7 @@ internal partial class Module1
     /// <summary>
     /// Empties a point vector: frees its block and clears its first, last and end words.
     /// </summary>
-    internal static unsafe void wy(std.dt* vector)
+    internal static unsafe void TidyPointVector(std.PointVectorValue* vector)
     {
         if (*(int*)(((nint)vector) + 12) != 0)
         {
@@ -328,7 +328,7 @@ internal partial class Module1
     /// <summary>
     /// A point vector asked for more than it can hold.
     /// </summary>
-    internal static void xr()
+    internal static void ThrowPointVectorTooLong()
     {
         throw new InvalidOperationException("vector<T> too long");
     }
@@ -336,12 +336,12 @@ internal partial class Module1
     /// <summary>
     /// A blob vector asked for more than it can hold.
     /// </summary>
-    internal static void aas()
+    internal static void ThrowBlobVectorTooLong()
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    internal static unsafe void xx(CvPoint* _First, CvPoint* _Last, std.NativeRecordB* allocator)
+    internal static unsafe void DestroyPoints(CvPoint* _First, CvPoint* _Last, std.PointAllocator* allocator)
     {
         for (; _First != _Last; _First++)
         {
@@ -349,15 +349,15 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xy(CvPoint* _Ptr, uint _Count, CvPoint* _Val, std.NativeRecordB* allocator)
+    internal static unsafe void FillPoints(CvPoint* _Ptr, uint _Count, CvPoint* _Val, std.PointAllocator* allocator)
     {
         for (uint i = 0; i < _Count; i++)
         {
-            ys(_Ptr + i, _Val);
+            ConstructPoint(_Ptr + i, _Val);
         }
     }
 
-    internal static unsafe void ys(CvPoint* _Ptr, CvPoint* _Val)
+    internal static unsafe void ConstructPoint(CvPoint* _Ptr, CvPoint* _Val)
     {
         *_Ptr = *_Val;
     }
@@ -365,7 +365,7 @@ internal partial class Module1
     /// <summary>
     /// Allocates room for _Count points.
     /// </summary>
-    internal static unsafe CvPoint* ya(uint _Count, CvPoint* tag)
+    internal static unsafe CvPoint* NewPoints(uint _Count, CvPoint* tag)
     {
         return (CvPoint*)@new(_Count * 8);
     }
@@ -373,7 +373,7 @@ internal partial class Module1
     /// <summary>
     /// Allocates room for _Count aux records of one word each.
     /// </summary>
-    internal static unsafe std._Aux_cont* yb(uint _Count, std._Aux_cont* tag)
+    internal static unsafe std._Aux_cont* NewAuxConts(uint _Count, std._Aux_cont* tag)
     {
         return (std._Aux_cont*)@new(_Count * 4);
     }
@@ -381,72 +381,72 @@ internal partial class Module1
     /// <summary>
     /// Allocates room for _Count blob pointers of one word each.
     /// </summary>
-    internal static unsafe CBlob** abc(uint _Count, CBlob** tag)
+    internal static unsafe CBlob** NewBlobPointers(uint _Count, CBlob** tag)
     {
         return (CBlob**)@new(_Count * 4);
     }
 
-    internal static unsafe void aax(CBlob** _First, CBlob** _Last, std.NativeRecordC* allocator)
+    internal static unsafe void DestroyBlobPointers(CBlob** _First, CBlob** _Last, std.BlobAllocator* allocator)
     {
     }
 
-    internal static unsafe void aay(CBlob** _Ptr, uint _Count, CBlob** _Val, std.NativeRecordC* allocator)
+    internal static unsafe void FillNewBlobPointers(CBlob** _Ptr, uint _Count, CBlob** _Val, std.BlobAllocator* allocator)
     {
         FillBlobCount(_Ptr, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe void abm(CBlob** _First, uint _Count, CBlob** _Val)
+    internal static unsafe void FillBlobPointers(CBlob** _First, uint _Count, CBlob** _Val)
     {
         FillBlobCount(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe CBlob** abi(CBlob** _First, CBlob** _Last, CBlob** _Ptr, std.NativeRecordC* allocator)
+    internal static unsafe CBlob** CopyBlobPointers(CBlob** _First, CBlob** _Last, CBlob** _Ptr, std.BlobAllocator* allocator)
     {
         return MoveBlobsCount(_First, _Last, _Ptr, allocator, default(std._Scalar_ptr_iterator_tag), default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe CBlob** abr(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.NativeRecordC* allocator)
+    internal static unsafe CBlob** MoveBlobPointers(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.BlobAllocator* allocator)
     {
         return MoveBlobsCount(_First, _Last, _Dest, allocator, default(std._Scalar_ptr_iterator_tag), default(std._Range_checked_iterator_tag));
     }
 
     /// <summary>
-    /// Sorts the points by the predicate: builds a heap over them, then InsertionSortPoints takes
+    /// Sorts the points by the predicate: builds a heap over them, then SortPointHeap takes
     /// it apart from the back.
     /// </summary>
-    internal static unsafe void zc(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred, CvPoint* tag)
+    internal static unsafe void HeapSortPoints(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred, CvPoint* tag)
     {
         var count = (int)(_Last - _First);
         for (var hole = count / 2 - 1; hole >= 0; hole--)
         {
             AdjustHeap(_First, hole, count, _First[hole], _Pred);
         }
-        InsertionSortPoints(_First, _Last, _Pred);
+        SortPointHeap(_First, _Last, _Pred);
     }
 
     /// <summary>
     /// Orders three points by the predicate, so that the middle one is their median.
     /// </summary>
-    internal static unsafe void zd(CvPoint* _First, CvPoint* _Mid, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
+    internal static unsafe void OrderThreePoints(CvPoint* _First, CvPoint* _Mid, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
     {
         if (_Pred.Invoke(*_Mid, *_First))
         {
-            ze(_Mid, _First);
+            ExchangePoints(_Mid, _First);
         }
         if (_Pred.Invoke(*_Last, *_Mid))
         {
-            ze(_Last, _Mid);
+            ExchangePoints(_Last, _Mid);
         }
         if (_Pred.Invoke(*_Mid, *_First))
         {
-            ze(_Mid, _First);
+            ExchangePoints(_Mid, _First);
         }
     }
 
     /// <summary>
     /// Swaps two points.
     /// </summary>
-    internal static unsafe void ze(CvPoint* _Left, CvPoint* _Right)
+    internal static unsafe void ExchangePoints(CvPoint* _Left, CvPoint* _Right)
     {
         var point = *_Left;
         *_Left = *_Right;
@@ -457,7 +457,7 @@ internal partial class Module1
     /// Pops the heap over the range: its top point moves to the last place, and the rest is made a
     /// heap again.
     /// </summary>
-    internal static unsafe void zg(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
+    internal static unsafe void PopPointHeap(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
     {
         var count = (int)(_Last - _First) - 1;
         var value = _First[count];
@@ -494,19 +494,19 @@ internal partial class Module1
     /// </summary>
     [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* wg(CBlob* blob);
+    internal static extern unsafe void* ComputeBlobFeatures(CBlob* blob);
 
     /// <summary>
     /// Paints the blob into the image, by CBlob in the module's native half.
     /// </summary>
     [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void wh(CBlob* blob, _IplImage* image, CvScalar color, int offsetX, int offsetY);
+    internal static extern unsafe void PaintBlob(CBlob* blob, _IplImage* image, CvScalar color, int offsetX, int offsetY);
 
     /// <summary>
     /// Empties the feature map, a native C++ map of the module's native half.
     /// </summary>
     [DllImport("Module1.dll", SetLastError=true, CallingConvention=CallingConvention.ThisCall)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void abz(std.gl* map);
+    internal static extern unsafe void ClearFeatureTree(std.FeatureTree* map);
 }

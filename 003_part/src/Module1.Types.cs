@@ -50,9 +50,9 @@ internal struct CvSize { }
 internal struct CvSlice { }
 internal struct _s__ThrowInfo { }
 internal struct _EXCEPTION_POINTERS { }
-internal struct j { }
+internal struct HandleSlot { }
 
-internal static class d
+internal static class CrtImplementationDetails
 {
     internal struct LanguageSupport { }
     internal struct ThisModule { }
@@ -69,10 +69,10 @@ internal static class std
     internal struct BlobIterator { }
     internal struct BlobIteratorBase { }
     internal struct BlobVector { }
-    internal struct BlobVectorHeader { }
+    internal struct PointVector { }
     internal struct NativeRecordA { }
-    internal struct NativeRecordB { }
-    internal struct NativeRecordC { }
+    internal struct PointAllocator { }
+    internal struct BlobAllocator { }
     internal struct NativeRecordD { }
     internal struct PointIterator { }
     internal struct PointIteratorBase { }
@@ -87,16 +87,16 @@ internal static class std
     internal struct _Scalar_ptr_iterator_tag { }
     internal struct _Unchanged_checked_iterator_base_type_tag { }
     internal struct _Undefined_move_tag { }
-    internal struct ds { }
-    internal struct dt { }
-    internal struct du { }
-    internal struct dv { }
-    internal struct dx { }
+    internal struct PointVectorHolder { }
+    internal struct PointVectorValue { }
+    internal struct PointRandomIterator { }
+    internal struct PointIteratorRoot { }
+    internal struct PointPointerPair { }
     internal struct exception { }
-    internal struct fd { }
-    internal struct fe { }
-    internal struct gh { }
-    internal struct gl { }
+    internal struct BlobRandomIterator { }
+    internal struct BlobIteratorRoot { }
+    internal struct FeatureMap { }
+    internal struct FeatureTree { }
     internal struct logic_error { }
     internal struct random_access_iterator_tag { }
     internal struct runtime_error { }

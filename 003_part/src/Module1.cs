@@ -18,22 +18,22 @@ internal partial class Module1
     internal static int AppExitGuard;
 
     [FixedAddressValueType]
-    internal static d.Progress.State DomainProgressState;
+    internal static CrtImplementationDetails.Progress.State DomainProgressState;
 
     [FixedAddressValueType]
     internal static bool ExitCallbackRegistered;
 
     [FixedAddressValueType]
-    internal static d.Progress.State InitProgressState;
+    internal static CrtImplementationDetails.Progress.State InitProgressState;
 
     [FixedAddressValueType]
     internal static int AppExitRegistrations;
 
     [FixedAddressValueType]
-    internal static d.Progress.State RegistrationProgressState;
+    internal static CrtImplementationDetails.Progress.State RegistrationProgressState;
 
     [FixedAddressValueType]
-    internal static d.Progress.State UnloadProgressState;
+    internal static CrtImplementationDetails.Progress.State UnloadProgressState;
 
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
@@ -670,13 +670,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupPending()
     {
-        return (((((byte)(ov() ? 1 : 0)) != 0) && !hs) || (((((byte)(ow() ? 1 : 0)) != 0) && !hu) && (__native_startup_state == 0)));
+        return (((((byte)(HasPerProcessInitializers() ? 1 : 0)) != 0) && !InitializedPerProcess) || (((((byte)(HasNativeInitializers() ? 1 : 0)) != 0) && !InitializedNative) && (__native_startup_state == 0)));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsInitialized()
     {
-        return ht;
+        return InitializedForDomain;
     }
 
     internal static void ResetAppExitRegistrations()
@@ -696,28 +696,28 @@ internal partial class Module1
 
     internal static void ResetRegistrationProgress()
     {
-        RegistrationProgressState = (d.Progress.State)0;
+        RegistrationProgressState = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetInitProgress()
     {
-        InitProgressState = (d.Progress.State)0;
+        InitProgressState = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetUnloadProgress()
     {
-        UnloadProgressState = (d.Progress.State)0;
+        UnloadProgressState = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ResetDomainProgress()
     {
-        DomainProgressState = (d.Progress.State)0;
+        DomainProgressState = (CrtImplementationDetails.Progress.State)0;
     }
 
-    internal static unsafe void ReportAppDomainInitFailure(d.LanguageSupport* support)
+    internal static unsafe void InitializeDefaultDomain(CrtImplementationDetails.LanguageSupport* support)
     {
-        SetHandleTarget((j*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        oz();
+        SetHandleTarget((HandleSlot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        RunDefaultDomainInitializers();
     }
 
     /// <summary>
@@ -725,9 +725,9 @@ internal partial class Module1
     /// unload-registration failure.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void ReportUnloadRegistrationFailure(d.LanguageSupport* support)
+    internal static unsafe void RegisterForUnload(CrtImplementationDetails.LanguageSupport* support)
     {
-        SetHandleTarget((j*)support, "The C++ module failed to load during registration for the unload events.\n");
+        SetHandleTarget((HandleSlot*)support, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(new EventHandler(OnAppDomainExit));
     }
 
@@ -737,19 +737,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// _cexit runs only while ie is set, and ie is cleared after it. A second call skips it.
+    /// _cexit runs only while CrtStarted is set, and CrtStarted is cleared after it. A second call skips it.
     /// </summary>
     internal static unsafe int OnUnmanagedExit(void* cookie)
     {
         _exit_callback();
-        hs = false;
-        if (ie)
+        InitializedPerProcess = false;
+        if (CrtStarted)
         {
             _cexit();
             __native_startup_state = 0;
-            ie = false;
+            CrtStarted = false;
         }
-        hu = false;
+        InitializedNative = false;
         return 0;
     }
 
@@ -763,32 +763,32 @@ internal partial class Module1
     {
         if ((AppExitRegistrations != 0) && (Interlocked.Exchange(ref AppExitGuard, 1) == 0))
         {
-            // Only the caller that brings hv down to zero also calls pr, after running its own
+            // Only the caller that brings DomainCount down to zero also calls RunProcessExit, after running its own
             // callback.
-            var lastDomain = Interlocked.Decrement(ref hv) == 0;
+            var lastDomain = Interlocked.Decrement(ref DomainCount) == 0;
             _app_exit_callback();
             if (((byte)(lastDomain ? 1 : 0)) != 0)
             {
-                pr();
+                RunProcessExit();
             }
         }
     }
 
     /// <summary>
-    /// Undoes the hv count taken in InitializeAppDomain. Any exception thrown here is chained onto
+    /// Undoes the DomainCount increment taken in InitializeAppDomain. Any exception thrown here is chained onto
     /// innerException rather than replacing it, so the first failure is still the one reported.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void FinishAppExit(d.LanguageSupport* support, global::System.Exception innerException)
+    internal static unsafe void FinishAppExit(CrtImplementationDetails.LanguageSupport* support, global::System.Exception innerException)
     {
         try
         {
-            var lastDomain = Interlocked.Decrement(ref hv) == 0;
+            var lastDomain = Interlocked.Decrement(ref DomainCount) == 0;
             RunAppExitCallback();
             if (((byte)(lastDomain ? 1 : 0)) != 0)
             {
-                pr();
+                RunProcessExit();
             }
         }
         catch (global::System.Exception exception)
@@ -802,13 +802,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Increments hv and sets registered in the finally of an empty try inside a constrained
+    /// Increments DomainCount and sets registered in the finally of an empty try inside a constrained
     /// region, so a thread abort cannot fall between the two. The catch blocks undo the count only
     /// when registered shows it was taken.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void InitializeAppDomain(d.LanguageSupport* support)
+    internal static unsafe void InitializeAppDomain(CrtImplementationDetails.LanguageSupport* support)
     {
         var registered = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -816,17 +816,17 @@ internal partial class Module1
         {
             // The message is stored before any work, so a failure at any point below is reported
             // with this text.
-            SetHandleTarget((j*)support, "The C++ module failed to load.\n");
+            SetHandleTarget((HandleSlot*)support, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
             }
             finally
             {
-                Interlocked.Increment(ref hv);
+                Interlocked.Increment(ref DomainCount);
                 registered = true;
             }
-            po(support);
+            InitializeForDomain(support);
         }
         catch (global::System.Exception exception)
         {
@@ -835,7 +835,7 @@ internal partial class Module1
                 FinishAppExit(support, exception);
             }
             // ReportFailure reads back whatever message was last stored in the handle.
-            ReportFailure(GetHandleTarget((j*)support), exception);
+            ReportFailure(GetHandleTarget((HandleSlot*)support), exception);
         }
         catch
         {
@@ -843,19 +843,19 @@ internal partial class Module1
             {
                 FinishAppExit(support, null);
             }
-            ReportFailure(GetHandleTarget((j*)support), null);
+            ReportFailure(GetHandleTarget((HandleSlot*)support), null);
         }
     }
 
-    internal static unsafe d.LanguageSupport* CreateLanguageSupportHandle(d.LanguageSupport* support)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* CreateLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* support)
     {
-        AllocateHandle((j*)support);
+        AllocateHandle((HandleSlot*)support);
         return support;
     }
 
-    internal static unsafe void FreeLanguageSupportHandle(d.LanguageSupport* support)
+    internal static unsafe void FreeLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* support)
     {
-        FreeHandle((j*)support);
+        FreeHandle((HandleSlot*)support);
     }
 
     /// <summary>
@@ -863,7 +863,7 @@ internal partial class Module1
     /// SetHandleTarget and GetHandleTarget later read that value back from the slot.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe j* AllocateHandle(j* slot)
+    internal static unsafe HandleSlot* AllocateHandle(HandleSlot* slot)
     {
         var handle = (global::System.IntPtr)GCHandle.Alloc(null);
         *(int*)slot = (int)handle.ToPointer();
@@ -875,7 +875,7 @@ internal partial class Module1
     /// be used through the slot after this.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void FreeHandle(j* slot)
+    internal static unsafe void FreeHandle(HandleSlot* slot)
     {
         var pointer = new global::System.IntPtr(*(int*)slot);
         var handle = (GCHandle)pointer;
@@ -888,7 +888,7 @@ internal partial class Module1
     /// through GetHandleTarget.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe j* SetHandleTarget(j* slot, string t)
+    internal static unsafe HandleSlot* SetHandleTarget(HandleSlot* slot, string t)
     {
         var pointer = new global::System.IntPtr(*(int*)slot);
         var handle = (GCHandle)pointer;
@@ -896,7 +896,7 @@ internal partial class Module1
         return slot;
     }
 
-    internal static unsafe string GetHandleTarget(j* slot)
+    internal static unsafe string GetHandleTarget(HandleSlot* slot)
     {
         var pointer = new global::System.IntPtr(*(int*)slot);
         var handle = (GCHandle)pointer;
@@ -963,12 +963,12 @@ internal partial class Module1
                 AcquireLock(lockId);
                 locked = true;
             }
-            // Pops nodes from the head: kd moves to the next node before the current one is
-            // released with flag 1, which also deletes it. kd is null when the loop ends.
-            while (kd != null)
+            // Pops nodes from the head: FacetList moves to the next node before the current one is
+            // released with flag 1, which also deletes it. FacetList is null when the loop ends.
+            while (FacetList != null)
             {
-                var node = kd;
-                kd = *(std._Fac_node**)kd;
+                var node = FacetList;
+                FacetList = *(std._Fac_node**)FacetList;
                 ReleaseFacNode(node, 1);
             }
         }
@@ -983,7 +983,7 @@ internal partial class Module1
 
     internal static unsafe void* ReleaseFacNode(std._Fac_node* node, uint flags)
     {
-        qu(node);
+        ReleaseNodeFacet(node);
         if ((flags & 1) != 0)
         {
             delete((void*)node);
@@ -997,7 +997,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void RegisterFacet(std.locale.facet* facet)
     {
-        if (kd == null)
+        if (FacetList == null)
         {
             _AtModuleExit_m(&_Fac_tidy_m);
         }
@@ -1010,7 +1010,7 @@ internal partial class Module1
         {
             if (node != null)
             {
-                *(std._Fac_node**)node = kd;
+                *(std._Fac_node**)node = FacetList;
                 *(std.locale.facet**)(((nint)node) + 4) = facet;
                 result = node;
             }
@@ -1029,7 +1029,7 @@ internal partial class Module1
                 delete((void*)node);
             }
         }
-        kd = result;
+        FacetList = result;
     }
 
     [SpecialName]
@@ -1056,14 +1056,14 @@ internal partial class Module1
     internal static unsafe void SetThreadData(object value)
     {
         ThreadDataHandle = null;
-        rb(value);
+        AllocateThreadData(value);
     }
 
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasThreadData()
     {
-        return ((byte)((rc() != null) ? 1 : 0) != 0);
+        return ((byte)((GetThreadDataObject() != null) ? 1 : 0) != 0);
     }
 
     /// <summary>
@@ -1077,14 +1077,14 @@ internal partial class Module1
         {
             var lockObject = new object();
             ThreadDataHandle = null;
-            rb(lockObject);
+            AllocateThreadData(lockObject);
             ThreadDataRefCount = 0;
         }
         ThreadDataRefCount = ThreadDataRefCount + 1;
     }
 
     /// <summary>
-    /// rd runs when the count returns to zero, so every exit must match exactly one earlier entry.
+    /// FreeThreadData runs when the count returns to zero, so every exit must match exactly one earlier entry.
     /// </summary>
     [DebuggerStepThrough]
     internal static void ExitThreadScope()
@@ -1092,20 +1092,20 @@ internal partial class Module1
         ThreadDataRefCount = ThreadDataRefCount - 1;
         if (ThreadDataRefCount == 0)
         {
-            rd();
+            FreeThreadData();
         }
     }
 
     [DebuggerStepThrough]
     internal static void LockThreadData()
     {
-        Monitor.Enter(rc());
+        Monitor.Enter(GetThreadDataObject());
     }
 
     [DebuggerStepThrough]
     internal static void UnlockThreadData()
     {
-        Monitor.Exit(rc());
+        Monitor.Exit(GetThreadDataObject());
     }
 
     /// <summary>
@@ -1119,7 +1119,7 @@ internal partial class Module1
         var locked = false;
         if (((byte)(HasThreadData() ? 1 : 0) != 0))
         {
-            Monitor.Enter(rc());
+            Monitor.Enter(GetThreadDataObject());
             locked = true;
         }
         return locked;
@@ -1132,7 +1132,7 @@ internal partial class Module1
         var unlocked = false;
         if (((byte)(HasThreadData() ? 1 : 0) != 0))
         {
-            Monitor.Exit(rc());
+            Monitor.Exit(GetThreadDataObject());
             unlocked = true;
         }
         return unlocked;
@@ -1152,13 +1152,13 @@ internal partial class Module1
         ThreadDataRefCount = ThreadDataRefCount - 1;
         if (ThreadDataRefCount == 0)
         {
-            rd();
+            FreeThreadData();
         }
     }
 
     /// <summary>
     /// 128 bytes hold 32 four-byte function pointers. Begin and end are stored encoded and start
-    /// equal, meaning an empty list, and lp records the 32-entry capacity. Returns 1 only when
+    /// equal, meaning an empty list, and __exit_list_size_m records the 32-entry capacity. Returns 1 only when
     /// EnsureThreadScope reports thread data; otherwise nothing is allocated and 0 is returned.
     /// </summary>
     [DebuggerStepThrough]
@@ -1169,9 +1169,9 @@ internal partial class Module1
         if (((byte)((EnsureThreadScope() == expected) ? 1 : 0) != 0))
         {
             var buffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-            lq = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
-            lr = lq;
-            lp = 32;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32;
             result = 1;
         }
         return result;
@@ -1197,7 +1197,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(d.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>
@@ -1328,12 +1328,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseImage(CvImage* image)
     {
-        sh(image);
+        ReleaseIplImage(image);
     }
 
     internal static unsafe void DisposeImage(CvImage* image)
     {
-        sh(image);
+        ReleaseIplImage(image);
     }
 
     /// <summary>
@@ -1413,13 +1413,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies the source's header pointer into this matrix, then passes this matrix to th.
+    /// Copies the source's header pointer into this matrix, then passes this matrix to AddMatrixReference.
     /// </summary>
     [SpecialName]
     internal static unsafe CvMatrix* ConstructMatrix(CvMatrix* matrix, CvMatrix* m)
     {
         *(int*)matrix = *(int*)m;
-        th(matrix);
+        AddMatrixReference(matrix);
         return matrix;
     }
 
@@ -1446,26 +1446,26 @@ internal partial class Module1
 
     internal static unsafe void ReleaseMatrix(CvMatrix* matrix)
     {
-        ti(matrix);
+        ReleaseMatrixReference(matrix);
     }
 
     /// <summary>
-    /// ti runs on the old header before the new pointer is stored. th runs on the new header only
+    /// ReleaseMatrixReference runs on the old header before the new pointer is stored. AddMatrixReference runs on the new header only
     /// when add_ref is set.
     /// </summary>
     internal static unsafe void AssignMatrix(CvMatrix* matrix, CvMat* m, [MarshalAs(UnmanagedType.U1)] bool add_ref)
     {
-        ti(matrix);
+        ReleaseMatrixReference(matrix);
         *(CvMat**)matrix = m;
         if (add_ref)
         {
-            th(matrix);
+            AddMatrixReference(matrix);
         }
     }
 
     internal static unsafe void DisposeMatrix(CvMatrix* matrix)
     {
-        ti(matrix);
+        ReleaseMatrixReference(matrix);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1493,13 +1493,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The source goes through th before the target goes through ti. When matrix and _m are the
+    /// The source goes through AddMatrixReference before the target goes through ReleaseMatrixReference. When matrix and _m are the
     /// same object, both calls act on one header, so this order must stay as it is.
     /// </summary>
     internal static unsafe CvMatrix* AssignMatrixFrom(CvMatrix* matrix, CvMatrix* _m)
     {
-        th(_m);
-        ti(matrix);
+        AddMatrixReference(_m);
+        ReleaseMatrixReference(matrix);
         *(int*)matrix = *(int*)_m;
         var result = (CvMatrix*)matrix;
         return result;
@@ -1573,12 +1573,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// um copies the base filter fields, then the four separable-filter words at 184 to 196 are
+    /// CopyBaseFilterFields copies the base filter fields, then the four separable-filter words at 184 to 196 are
     /// copied by offset. Copying a word copies a pointer, not the matrix it points to.
     /// </summary>
     internal static unsafe CvSepFilter* AssignSepFilter(CvSepFilter* target, CvSepFilter* source)
     {
-        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        CopyBaseFilterFields((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
         *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
         *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
         *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
@@ -1618,7 +1618,7 @@ internal partial class Module1
 
     internal static unsafe CvLinearFilter* AssignLinearFilter(CvLinearFilter* target, CvLinearFilter* source)
     {
-        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        CopyBaseFilterFields((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
         *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
         *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
         *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
@@ -1667,12 +1667,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The base fields are copied by um, then the box fields by offset. The double at 200 sits on
+    /// The base fields are copied by CopyBaseFilterFields, then the box fields by offset. The double at 200 sits on
     /// an 8-byte boundary, so bytes 193 to 199 lie between fields and are not copied.
     /// </summary>
     internal static unsafe CvBoxFilter* AssignBoxFilter(CvBoxFilter* target, CvBoxFilter* source)
     {
-        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        CopyBaseFilterFields((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
         *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
         *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
         *(byte*)(((nint)target) + 192) = *(byte*)(((nint)source) + 192);
@@ -1762,7 +1762,7 @@ internal partial class Module1
 
     internal static unsafe CvMorphology* AssignMorphology(CvMorphology* target, CvMorphology* source)
     {
-        um((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
+        CopyBaseFilterFields((CvBaseImageFilter*)target, (CvBaseImageFilter*)source);
         *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
         *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
         *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
@@ -1834,14 +1834,14 @@ internal partial class Module1
         cvClearSeq(*(CvSeq**)(((nint)blob) + 132));
     }
 
-    internal static unsafe std.PointIterator* BeginVector(std.BlobVectorHeader* vector, std.PointIterator* iterator)
+    internal static unsafe std.PointIterator* BeginVector(std.PointVector* vector, std.PointIterator* iterator)
     {
         InitIterator(iterator, *(CvPoint**)(((nint)vector) + 12), (std._Container_base_aux*)vector);
         var result = (std.PointIterator*)iterator;
         return result;
     }
 
-    internal static unsafe std.PointIterator* EndVector(std.BlobVectorHeader* vector, std.PointIterator* iterator)
+    internal static unsafe std.PointIterator* EndVector(std.PointVector* vector, std.PointIterator* iterator)
     {
         InitIterator(iterator, *(CvPoint**)(((nint)vector) + 16), (std._Container_base_aux*)vector);
         var result = (std.PointIterator*)iterator;
@@ -1867,36 +1867,36 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ClearVector(std.ds* vector)
+    internal static unsafe void ClearVector(std.PointVectorHolder* vector)
     {
-        wy((std.dt*)vector);
+        TidyPointVector((std.PointVectorValue*)vector);
     }
 
     /// <summary>
     /// Frees the buffer only when the first pointer is set, then zeroes all three pointers, so a
     /// second call does nothing.
     /// </summary>
-    internal static unsafe void ResetVectorStorage(std.BlobVectorHeader* vector)
+    internal static unsafe void ResetVectorStorage(std.PointVector* vector)
     {
         if ((*(int*)(((nint)vector) + 12)) != 0)
         {
             DestroyRange(vector, *(CvPoint**)(((nint)vector) + 12), *(CvPoint**)(((nint)vector) + 16));
             // The count passed on is the byte span from the first pointer to the capacity end
             // divided by 8. Example: 80 bytes is 10 points.
-            FreeVectorBuffer((std.NativeRecordB*)(((nint)vector) + 8), *(CvPoint**)(((nint)vector) + 12), (uint)((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12)) >> 3));
+            FreeVectorBuffer((std.PointAllocator*)(((nint)vector) + 8), *(CvPoint**)(((nint)vector) + 12), (uint)((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12)) >> 3));
         }
         *(int*)(((nint)vector) + 12) = 0;
         *(int*)(((nint)vector) + 16) = 0;
         *(int*)(((nint)vector) + 20) = 0;
     }
 
-    internal static unsafe std.NativeRecordB* GetAllocator(std.NativeRecordB* allocator)
+    internal static unsafe std.PointAllocator* GetAllocator(std.PointAllocator* allocator)
     {
         return allocator;
     }
 
     [SpecialName]
-    internal static unsafe std.NativeRecordB* AssignAllocator(std.NativeRecordB* target, std.NativeRecordB* source)
+    internal static unsafe std.PointAllocator* AssignAllocator(std.PointAllocator* target, std.PointAllocator* source)
     {
         return target;
     }
@@ -1929,7 +1929,7 @@ internal partial class Module1
 
     internal static unsafe std.PointIteratorBase* ResetPointerIterator(std.PointIteratorBase* iterator)
     {
-        ResetIterBase((std.du*)iterator);
+        ResetIterBase((std.PointRandomIterator*)iterator);
         *(int*)(((nint)iterator) + 4) = 0;
         return iterator;
     }
@@ -1944,7 +1944,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -1967,13 +1967,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.du* ResetIterBase(std.du* iterator)
+    internal static unsafe std.PointRandomIterator* ResetIterBase(std.PointRandomIterator* iterator)
     {
-        ResetIterBaseTwo((std.dv*)iterator);
+        ResetIterBaseTwo((std.PointIteratorRoot*)iterator);
         return iterator;
     }
 
-    internal static unsafe std.dv* ResetIterBaseTwo(std.dv* iterator)
+    internal static unsafe std.PointIteratorRoot* ResetIterBaseTwo(std.PointIteratorRoot* iterator)
     {
         ResetIteratorBase((std._Iterator_base_aux*)iterator);
         return iterator;
@@ -1987,7 +1987,7 @@ internal partial class Module1
     /// 1080.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ReserveVector(std.BlobVectorHeader* vector, uint _Capacity)
+    internal static unsafe bool ReserveVector(std.PointVector* vector, uint _Capacity)
     {
         *(int*)(((nint)vector) + 12) = 0;
         *(int*)(((nint)vector) + 16) = 0;
@@ -1999,14 +1999,14 @@ internal partial class Module1
         }
         else
         {
-            // A request above the accepted maximum goes to xr instead of allocating.
-            if (GetVectorCapacity((std.BlobVectorHeader*)vector) < _Capacity)
+            // A request above the accepted maximum goes to ThrowPointVectorTooLong instead of allocating.
+            if (GetVectorCapacity((std.PointVector*)vector) < _Capacity)
             {
-                xr();
+                ThrowPointVectorTooLong();
             }
             else
             {
-                *(CvPoint**)(((nint)vector) + 12) = AllocatePoints((std.NativeRecordB*)(((nint)vector) + 8), _Capacity);
+                *(CvPoint**)(((nint)vector) + 12) = AllocatePoints((std.PointAllocator*)(((nint)vector) + 8), _Capacity);
                 *(int*)(((nint)vector) + 16) = *(int*)(((nint)vector) + 12);
                 *(int*)(((nint)vector) + 20) = *(int*)(((nint)vector) + 12) + (int)_Capacity * 8;
             }
@@ -2015,23 +2015,23 @@ internal partial class Module1
         return reserved;
     }
 
-    internal static unsafe void DestroyRange(std.BlobVectorHeader* vector, CvPoint* _First, CvPoint* _Last)
+    internal static unsafe void DestroyRange(std.PointVector* vector, CvPoint* _First, CvPoint* _Last)
     {
-        xx(_First, _Last, (std.NativeRecordB*)(((nint)vector) + 8));
+        DestroyPoints(_First, _Last, (std.PointAllocator*)(((nint)vector) + 8));
     }
 
     /// <summary>
     /// Returns one past the last filled point: _Ptr plus 8 bytes per point. Example: 5 points from
     /// address 1000 end at 1040.
     /// </summary>
-    internal static unsafe CvPoint* FillRange(std.BlobVectorHeader* vector, CvPoint* _Ptr, uint _Count, CvPoint* _Val)
+    internal static unsafe CvPoint* FillRange(std.PointVector* vector, CvPoint* _Ptr, uint _Count, CvPoint* _Val)
     {
-        xy(_Ptr, _Count, _Val, (std.NativeRecordB*)(((nint)vector) + 8));
+        FillPoints(_Ptr, _Count, _Val, (std.PointAllocator*)(((nint)vector) + 8));
         var end = (CvPoint*)(((nint)_Ptr) + _Count * 8);
         return end;
     }
 
-    internal static unsafe void FreeVectorBuffer(std.NativeRecordB* allocator, CvPoint* _Ptr, uint count)
+    internal static unsafe void FreeVectorBuffer(std.PointAllocator* allocator, CvPoint* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
@@ -2048,7 +2048,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.PointIteratorBase* ResetPointerIterator(std.PointIteratorBase* iterator, CvPoint* _Ptr, std._Container_base_aux* _Pvector)
     {
-        ResetIterBase((std.du*)iterator);
+        ResetIterBase((std.PointRandomIterator*)iterator);
         if ((_Pvector == null) || ((uint)(*(int*)(((nint)_Pvector) + 12))) > ((nuint)_Ptr) || !((nuint)_Ptr <= (uint)(*(int*)(((nint)_Pvector) + 16))))
         {
             _invalid_parameter_noinfo();
@@ -2069,7 +2069,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -2088,7 +2088,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((((uint)(*(int*)(((nint)iterator) + 4) + _Off * 8)) > ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))) || (((uint)(*(int*)(((nint)iterator) + 4) + _Off * 8)) < ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 12)))))
+        if ((((uint)(*(int*)(((nint)iterator) + 4) + _Off * 8)) > ((uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 16)))) || (((uint)(*(int*)(((nint)iterator) + 4) + _Off * 8)) < ((uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 12)))))
         {
             _invalid_parameter_noinfo();
         }
@@ -2097,21 +2097,21 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetVectorCapacity(std.BlobVectorHeader* vector)
+    internal static unsafe uint GetVectorCapacity(std.PointVector* vector)
     {
-        var capacity = GetMaxSize((std.NativeRecordB*)(((nint)vector) + 8));
+        var capacity = GetMaxSize((std.PointAllocator*)(((nint)vector) + 8));
         return capacity;
     }
 
-    internal static unsafe CvPoint* AllocatePoints(std.NativeRecordB* allocator, uint _Count)
+    internal static unsafe CvPoint* AllocatePoints(std.PointAllocator* allocator, uint _Count)
     {
-        var points = ya(_Count, (CvPoint*)null);
+        var points = NewPoints(_Count, (CvPoint*)null);
         return points;
     }
 
     internal static unsafe std._Aux_cont* AllocateAux(std.AuxAllocator* allocator, uint _Count)
     {
-        var aux = yb(_Count, (std._Aux_cont*)null);
+        var aux = NewAuxConts(_Count, (std._Aux_cont*)null);
         return aux;
     }
 
@@ -2119,7 +2119,7 @@ internal partial class Module1
     /// The largest point count a vector accepts is uint.MaxValue / 8 rounded down, so the byte size
     /// still fits in 32 bits: 536870911 * 8 = 4294967288.
     /// </summary>
-    internal static unsafe uint GetMaxSize(std.NativeRecordB* allocator)
+    internal static unsafe uint GetMaxSize(std.PointAllocator* allocator)
     {
         var limit = 536870911u;
         uint size;
@@ -2136,7 +2136,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.AuxAllocator* AssignVectorBuffer(std.AuxAllocator* target, std.NativeRecordB* source)
+    internal static unsafe std.AuxAllocator* AssignVectorBuffer(std.AuxAllocator* target, std.PointAllocator* source)
     {
         return target;
     }
@@ -2190,7 +2190,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ConstructRange(CvPoint* _First, CvPoint* _Last, std.NativeRecordB* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe void ConstructRange(CvPoint* _First, CvPoint* _Last, std.PointAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         while (_First != _Last)
         {
@@ -2199,12 +2199,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ConstructElement(std.NativeRecordB* allocator, CvPoint* _Ptr, CvPoint* _Val)
+    internal static unsafe void ConstructElement(std.PointAllocator* allocator, CvPoint* _Ptr, CvPoint* _Val)
     {
-        ys(_Ptr, _Val);
+        ConstructPoint(_Ptr, _Val);
     }
 
-    internal static unsafe void DestroyElement(std.NativeRecordB* allocator, CvPoint* _Ptr)
+    internal static unsafe void DestroyElement(std.PointAllocator* allocator, CvPoint* _Ptr)
     {
         DestroyPointer(_Ptr);
     }
@@ -2216,11 +2216,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// NullPoint only selects the overload of zc; the value it passes is always null.
+    /// NullPoint only selects the overload of HeapSortPoints; the value it passes is always null.
     /// </summary>
     internal static unsafe void SortPoints(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
     {
-        zc(_First, _Last, _Pred, NullPoint(_First));
+        HeapSortPoints(_First, _Last, _Pred, NullPoint(_First));
     }
 
     internal static unsafe CvPoint* UnwrapCheckedPointer(CvPoint** _It, std._Unchanged_checked_iterator_base_type_tag tag)
@@ -2242,11 +2242,11 @@ internal partial class Module1
     /// <summary>
     /// Stores the two pointers as two 32-bit words, at offsets 0 and 4.
     /// </summary>
-    internal static unsafe std.dx* AssignPointerPair(std.dx* pair, CvPoint** _Val1, CvPoint** _Val2)
+    internal static unsafe std.PointPointerPair* AssignPointerPair(std.PointPointerPair* pair, CvPoint** _Val1, CvPoint** _Val2)
     {
         *(int*)pair = *(int*)_Val1;
         *(int*)(((nint)pair) + 4) = *(int*)_Val2;
-        return (std.dx*)pair;
+        return (std.PointPointerPair*)pair;
     }
 
     /// <summary>
@@ -2263,22 +2263,22 @@ internal partial class Module1
             // First, First + 10 and First + 20; Mid - 10, Mid and Mid + 10; and Last - 20, Last -
             // 10 and Last.
             var step = (uint)((((((nint)_Last) - ((nint)_First)) >> 3) + 1) / (((nint)8)));
-            zd(_First, (CvPoint*)(((nint)_First) + step * 8), (CvPoint*)(((nint)_First) + step * 2 * 8), _Pred);
-            zd((CvPoint*)(((nint)_Mid) - step * 8), _Mid, (CvPoint*)(((nint)_Mid) + step * 8), _Pred);
-            zd((CvPoint*)(((nint)_Last) - step * 2 * 8), (CvPoint*)(((nint)_Last) - step * 8), _Last, _Pred);
+            OrderThreePoints(_First, (CvPoint*)(((nint)_First) + step * 8), (CvPoint*)(((nint)_First) + step * 2 * 8), _Pred);
+            OrderThreePoints((CvPoint*)(((nint)_Mid) - step * 8), _Mid, (CvPoint*)(((nint)_Mid) + step * 8), _Pred);
+            OrderThreePoints((CvPoint*)(((nint)_Last) - step * 2 * 8), (CvPoint*)(((nint)_Last) - step * 8), _Last, _Pred);
             // The final call takes the median of the three medians found above, which sit at First
             // + step, Mid and Last - step.
-            zd((CvPoint*)(((nint)_First) + step * 8), _Mid, (CvPoint*)(((nint)_Last) - step * 8), _Pred);
+            OrderThreePoints((CvPoint*)(((nint)_First) + step * 8), _Mid, (CvPoint*)(((nint)_Last) - step * 8), _Pred);
         }
         else
         {
-            zd(_First, _Mid, _Last, _Pred);
+            OrderThreePoints(_First, _Mid, _Last, _Pred);
         }
     }
 
     internal static unsafe void SwapPoints(CvPoint* _Left, CvPoint* _Right)
     {
-        ze(_Left, _Right);
+        ExchangePoints(_Left, _Right);
     }
 
     internal static unsafe int* NullIntPointer(CvPoint* point)
@@ -2294,14 +2294,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Calls zg on the whole remaining range, then drops one point from the back, until only one
+    /// Calls PopPointHeap on the whole remaining range, then drops one point from the back, until only one
     /// point is left. An empty or single-point range does nothing.
     /// </summary>
-    internal static unsafe void InsertionSortPoints(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
+    internal static unsafe void SortPointHeap(CvPoint* _First, CvPoint* _Last, CBlob.comparaCvPoint _Pred)
     {
         while (1 < (((nint)_Last) - ((nint)_First)) >> 3)
         {
-            zg(_First, _Last, _Pred);
+            PopPointHeap(_First, _Last, _Pred);
             _Last = (CvPoint*)(((nint)_Last) - 8);
         }
     }
@@ -2468,7 +2468,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyBlobRange(std.BlobVector* vector, CBlob** _First, CBlob** _Last)
     {
-        aax(_First, _Last, (std.NativeRecordC*)(((nint)vector) + 8));
+        DestroyBlobPointers(_First, _Last, (std.BlobAllocator*)(((nint)vector) + 8));
     }
 
     /// <summary>
@@ -2476,7 +2476,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CBlob** FillBlobRange(std.BlobVector* vector, CBlob** _Ptr, uint _Count, CBlob** _Val)
     {
-        aay(_Ptr, _Count, _Val, (std.NativeRecordC*)(((nint)vector) + 8));
+        FillNewBlobPointers(_Ptr, _Count, _Val, (std.BlobAllocator*)(((nint)vector) + 8));
         var end = (CBlob**)(((nint)_Ptr) + _Count * 4);
         return end;
     }
@@ -2503,7 +2503,7 @@ internal partial class Module1
 
     internal static unsafe std.BlobIterator* ResetBlobIteratorBase(std.BlobIterator* iterator)
     {
-        ResetBlobIterBase((std.fd*)iterator);
+        ResetBlobIterBase((std.BlobRandomIterator*)iterator);
         *(int*)(((nint)iterator) + 4) = 0;
         return iterator;
     }
@@ -2514,7 +2514,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -2533,16 +2533,16 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.fd* ResetBlobIterBase(std.fd* iterator)
+    internal static unsafe std.BlobRandomIterator* ResetBlobIterBase(std.BlobRandomIterator* iterator)
     {
-        ResetBlobIterBaseTwo((std.fe*)iterator);
-        return (std.fd*)iterator;
+        ResetBlobIterBaseTwo((std.BlobIteratorRoot*)iterator);
+        return (std.BlobRandomIterator*)iterator;
     }
 
-    internal static unsafe std.fe* ResetBlobIterBaseTwo(std.fe* iterator)
+    internal static unsafe std.BlobIteratorRoot* ResetBlobIterBaseTwo(std.BlobIteratorRoot* iterator)
     {
         ResetIteratorBase((std._Iterator_base_aux*)iterator);
-        return (std.fe*)iterator;
+        return (std.BlobIteratorRoot*)iterator;
     }
 
     internal static unsafe std.BlobIteratorBase* OffsetBlobIteratorBack(std.BlobIteratorBase* iterator, int _Off)
@@ -2557,7 +2557,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.BlobIterator* InitBlobIteratorBase(std.BlobIterator* iterator, CBlob** _Ptr, std._Container_base_aux* _Pvector)
     {
-        ResetBlobIterBase((std.fd*)iterator);
+        ResetBlobIterBase((std.BlobRandomIterator*)iterator);
         if ((_Pvector == null) || ((uint)(*(int*)(((nint)_Pvector) + 12))) > ((nuint)_Ptr) || !((nuint)_Ptr <= (uint)(*(int*)(((nint)_Pvector) + 16))))
         {
             _invalid_parameter_noinfo();
@@ -2576,7 +2576,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))
+        if ((uint)(*(int*)(((nint)iterator) + 4)) >= (uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 16)))
         {
             _invalid_parameter_noinfo();
         }
@@ -2594,7 +2594,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((((uint)(*(int*)(((nint)iterator) + 4) + _Off * 4)) > ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 16)))) || (((uint)(*(int*)(((nint)iterator) + 4) + _Off * 4)) < ((uint)(*(int*)(((nint)ru((std._Iterator_base_aux*)iterator)) + 12)))))
+        if ((((uint)(*(int*)(((nint)iterator) + 4) + _Off * 4)) > ((uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 16)))) || (((uint)(*(int*)(((nint)iterator) + 4) + _Off * 4)) < ((uint)(*(int*)(((nint)GetIteratorContainer((std._Iterator_base_aux*)iterator)) + 12)))))
         {
             _invalid_parameter_noinfo();
         }
@@ -2619,25 +2619,25 @@ internal partial class Module1
 
     internal static unsafe uint GetBlobMaxSize(std.BlobVector* vector)
     {
-        var size = GetBlobMaxCount((std.NativeRecordC*)(((nint)vector) + 8));
+        var size = GetBlobMaxCount((std.BlobAllocator*)(((nint)vector) + 8));
         return size;
     }
 
-    internal static unsafe void FreeBlobBuffer(std.NativeRecordC* allocator, CBlob** _Ptr, uint count)
+    internal static unsafe void FreeBlobBuffer(std.BlobAllocator* allocator, CBlob** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe CBlob** AllocateBlobs(std.NativeRecordC* allocator, uint _Count)
+    internal static unsafe CBlob** AllocateBlobs(std.BlobAllocator* allocator, uint _Count)
     {
-        var blobs = abc(_Count, (CBlob**)null);
+        var blobs = NewBlobPointers(_Count, (CBlob**)null);
         return blobs;
     }
 
     /// <summary>
     /// The same bound for 4-byte blob pointers: uint.MaxValue / 4 = 1073741823.
     /// </summary>
-    internal static unsafe uint GetBlobMaxCount(std.NativeRecordC* allocator)
+    internal static unsafe uint GetBlobMaxCount(std.BlobAllocator* allocator)
     {
         var limit = 1073741823u;
         uint size;
@@ -2655,7 +2655,7 @@ internal partial class Module1
 
     internal static unsafe CBlob** MoveBlobs(std.BlobVector* vector, CBlob** _First, CBlob** _Last, CBlob** _Ptr)
     {
-        var end = abi(_First, _Last, _Ptr, (std.NativeRecordC*)(((nint)vector) + 8));
+        var end = CopyBlobPointers(_First, _Last, _Ptr, (std.BlobAllocator*)(((nint)vector) + 8));
         return end;
     }
 
@@ -2698,13 +2698,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyBlobsNoop(CBlob** _First, CBlob** _Last, std.NativeRecordC* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyBlobsNoop(CBlob** _First, CBlob** _Last, std.BlobAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void FillBlobsSimple(CBlob** _First, uint _Count, CBlob** _Val, std.NativeRecordC* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe void FillBlobsSimple(CBlob** _First, uint _Count, CBlob** _Val, std.BlobAllocator* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
     {
-        abm(_First, _Count, _Val);
+        FillBlobPointers(_First, _Count, _Val);
     }
 
     /// <summary>
@@ -2733,9 +2733,9 @@ internal partial class Module1
         return pointer;
     }
 
-    internal static unsafe CBlob** MoveBlobRange(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.NativeRecordC* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe CBlob** MoveBlobRange(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.BlobAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
-        var end = abr(_First, _Last, _Dest, _Al);
+        var end = MoveBlobPointers(_First, _Last, _Dest, _Al);
         return end;
     }
 
@@ -2778,7 +2778,7 @@ internal partial class Module1
     /// Same as CopyBlobs, with the count taken as unsigned. memmove_s handles overlap between
     /// source and destination.
     /// </summary>
-    internal static unsafe CBlob** MoveBlobsCount(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.NativeRecordC* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe CBlob** MoveBlobsCount(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.BlobAllocator* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
     {
         var count = (uint)(int)(((nint)_Last) - ((nint)_First)) >> 2;
         CBlob** result;
@@ -2798,7 +2798,7 @@ internal partial class Module1
 
     internal static unsafe BlobFeatures* CvGetBlobFeatures(CBlob* blob)
     {
-        var features = wg(blob);
+        var features = ComputeBlobFeatures(blob);
         return (BlobFeatures*)features;
     }
 
@@ -2809,12 +2809,12 @@ internal partial class Module1
 
     internal static unsafe void CvFillBlob(CBlob* blob, _IplImage* image, CvScalar color, int offsetX, int offsetY)
     {
-        wh(blob, image, color, offsetX, offsetY);
+        PaintBlob(blob, image, color, offsetX, offsetY);
     }
 
-    internal static unsafe void ClearFeatureMap(std.gh* map)
+    internal static unsafe void ClearFeatureMap(std.FeatureMap* map)
     {
-        abz((std.gl*)map);
+        ClearFeatureTree((std.FeatureTree*)map);
     }
 
     /// <summary>
@@ -2836,11 +2836,11 @@ internal partial class Module1
         {
             if (GetBlobMaxSize((std.BlobVector*)vector) < _Capacity)
             {
-                aas();
+                ThrowBlobVectorTooLong();
             }
             else
             {
-                *(CBlob***)(((nint)vector) + 12) = AllocateBlobs((std.NativeRecordC*)(((nint)vector) + 8), _Capacity);
+                *(CBlob***)(((nint)vector) + 12) = AllocateBlobs((std.BlobAllocator*)(((nint)vector) + 8), _Capacity);
                 *(int*)(((nint)vector) + 16) = *(int*)(((nint)vector) + 12);
                 *(int*)(((nint)vector) + 20) = *(int*)(((nint)vector) + 12) + (int)_Capacity * 4;
             }
@@ -2858,25 +2858,25 @@ internal partial class Module1
         if ((*(int*)(((nint)vector) + 12)) != 0)
         {
             DestroyBlobRange((std.BlobVector*)vector, *(CBlob***)(((nint)vector) + 12), *(CBlob***)(((nint)vector) + 16));
-            FreeBlobBuffer((std.NativeRecordC*)(((nint)vector) + 8), *(CBlob***)(((nint)vector) + 12), (uint)((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12)) >> 2));
+            FreeBlobBuffer((std.BlobAllocator*)(((nint)vector) + 8), *(CBlob***)(((nint)vector) + 12), (uint)((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12)) >> 2));
         }
         *(int*)(((nint)vector) + 12) = 0;
         *(int*)(((nint)vector) + 16) = 0;
         *(int*)(((nint)vector) + 20) = 0;
     }
 
-    internal static unsafe std.NativeRecordC* GetBlobAllocator(std.NativeRecordC* allocator)
+    internal static unsafe std.BlobAllocator* GetBlobAllocator(std.BlobAllocator* allocator)
     {
         return allocator;
     }
 
     [SpecialName]
-    internal static unsafe std.NativeRecordC* AssignBlobAllocator(std.NativeRecordC* target, std.NativeRecordC* source)
+    internal static unsafe std.BlobAllocator* AssignBlobAllocator(std.BlobAllocator* target, std.BlobAllocator* source)
     {
         return target;
     }
 
-    internal static unsafe std.AuxAllocator* AssignBlobContainer(std.AuxAllocator* target, std.NativeRecordC* source)
+    internal static unsafe std.AuxAllocator* AssignBlobContainer(std.AuxAllocator* target, std.BlobAllocator* source)
     {
         return target;
     }
