@@ -71,12 +71,12 @@ internal partial class Module1
     [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void ReportFailure(global::System.String p0, global::System.Exception p1);
+    public static extern void ReportFailure(string p0, Exception p1);
 
     [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void ReportFailureMessage(global::System.String p0);
+    public static extern void ReportFailureMessage(string p0);
 
     [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -86,12 +86,12 @@ internal partial class Module1
     [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void ChainException(global::System.Exception p0, global::System.Exception p1);
+    public static extern void ChainException(Exception p0, Exception p1);
 
     [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void RegisterUnloadHandler(global::System.EventHandler p0);
+    public static extern void RegisterUnloadHandler(EventHandler p0);
 
     [DllImport("ucrtbase.dll", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -630,25 +630,25 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDllMainActive()
     {
-        return ((byte)(((__native_dllmain_reason != uint.MaxValue) ? 1 : 0)) != 0);
+        return __native_dllmain_reason != uint.MaxValue;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDllMainAttach()
     {
-        return ((byte)((__native_dllmain_reason == 1) ? 1 : 0) != 0);
+        return __native_dllmain_reason == 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsDllMainDetach()
     {
-        return ((byte)((__native_dllmain_reason == 0) ? 1 : 0) != 0);
+        return __native_dllmain_reason == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsVcclritActive()
     {
-        return ((byte)(((__native_vcclrit_reason != uint.MaxValue) ? 1 : 0)) != 0);
+        return __native_vcclrit_reason != uint.MaxValue;
     }
 
     /// <summary>
@@ -663,14 +663,14 @@ internal partial class Module1
 
     internal static unsafe int KeepAliveCookie(void* cookie)
     {
-        GC.KeepAlive(2147483647);
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupPending()
     {
-        return (((((byte)(HasPerProcessInitializers() ? 1 : 0)) != 0) && !InitializedPerProcess) || (((((byte)(HasNativeInitializers() ? 1 : 0)) != 0) && !InitializedNative) && (__native_startup_state == 0)));
+        return (HasPerProcessInitializers() && !InitializedPerProcess) || (HasNativeInitializers() && !InitializedNative && __native_startup_state == 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -767,7 +767,7 @@ internal partial class Module1
             // callback.
             var lastDomain = Interlocked.Decrement(ref DomainCount) == 0;
             _app_exit_callback();
-            if (((byte)(lastDomain ? 1 : 0)) != 0)
+            if (lastDomain)
             {
                 RunProcessExit();
             }
@@ -780,18 +780,18 @@ internal partial class Module1
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void FinishAppExit(CrtImplementationDetails.LanguageSupport* support, global::System.Exception innerException)
+    internal static unsafe void FinishAppExit(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
     {
         try
         {
             var lastDomain = Interlocked.Decrement(ref DomainCount) == 0;
             RunAppExitCallback();
-            if (((byte)(lastDomain ? 1 : 0)) != 0)
+            if (lastDomain)
             {
                 RunProcessExit();
             }
         }
-        catch (global::System.Exception exception)
+        catch (Exception exception)
         {
             ChainException(innerException, exception);
         }
@@ -828,7 +828,7 @@ internal partial class Module1
             }
             InitializeForDomain(support);
         }
-        catch (global::System.Exception exception)
+        catch (Exception exception)
         {
             if (registered)
             {
@@ -865,7 +865,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe HandleSlot* AllocateHandle(HandleSlot* slot)
     {
-        var handle = (global::System.IntPtr)GCHandle.Alloc(null);
+        var handle = (IntPtr)GCHandle.Alloc(null);
         *(int*)slot = (int)handle.ToPointer();
         return slot;
     }
@@ -877,7 +877,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void FreeHandle(HandleSlot* slot)
     {
-        var pointer = new global::System.IntPtr(*(int*)slot);
+        var pointer = new IntPtr(*(int*)slot);
         var handle = (GCHandle)pointer;
         handle.Free();
         *(int*)slot = 0;
@@ -890,7 +890,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe HandleSlot* SetHandleTarget(HandleSlot* slot, string t)
     {
-        var pointer = new global::System.IntPtr(*(int*)slot);
+        var pointer = new IntPtr(*(int*)slot);
         var handle = (GCHandle)pointer;
         handle.Target = t;
         return slot;
@@ -898,7 +898,7 @@ internal partial class Module1
 
     internal static unsafe string GetHandleTarget(HandleSlot* slot)
     {
-        var pointer = new global::System.IntPtr(*(int*)slot);
+        var pointer = new IntPtr(*(int*)slot);
         var handle = (GCHandle)pointer;
         return (string)handle.Target;
     }
@@ -915,14 +915,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* GetLogicErrorWhat(std.logic_error* error)
     {
-        var message = GetStringData((std.StringHolder*)(((nint)error) + 12));
-        return message;
+        return GetStringData((std.StringHolder*)(((nint)error) + 12));
     }
 
     internal static unsafe sbyte* GetRuntimeErrorWhat(std.runtime_error* error)
     {
-        var message = GetStringData((std.StringHolder*)(((nint)error) + 12));
-        return message;
+        return GetStringData((std.StringHolder*)(((nint)error) + 12));
     }
 
     /// <summary>
@@ -1046,8 +1044,8 @@ internal partial class Module1
     {
         if (ThreadDataHandle != null)
         {
-            var handle = new global::System.IntPtr(ThreadDataHandle);
-            return (global::System.ValueType)GCHandle.FromIntPtr(handle);
+            var handle = new IntPtr(ThreadDataHandle);
+            return (ValueType)GCHandle.FromIntPtr(handle);
         }
         return null;
     }
@@ -1063,7 +1061,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasThreadData()
     {
-        return ((byte)((GetThreadDataObject() != null) ? 1 : 0) != 0);
+        return GetThreadDataObject() != null;
     }
 
     /// <summary>
@@ -1073,7 +1071,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void EnterThreadScope()
     {
-        if (!((byte)(HasThreadData() ? 1 : 0) != 0))
+        if (!HasThreadData())
         {
             var lockObject = new object();
             ThreadDataHandle = null;
@@ -1117,7 +1115,7 @@ internal partial class Module1
     internal static bool TryLockThreadData()
     {
         var locked = false;
-        if (((byte)(HasThreadData() ? 1 : 0) != 0))
+        if (HasThreadData())
         {
             Monitor.Enter(GetThreadDataObject());
             locked = true;
@@ -1130,7 +1128,7 @@ internal partial class Module1
     internal static bool TryUnlockThreadData()
     {
         var unlocked = false;
-        if (((byte)(HasThreadData() ? 1 : 0) != 0))
+        if (HasThreadData())
         {
             Monitor.Exit(GetThreadDataObject());
             unlocked = true;
@@ -1164,11 +1162,10 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        var expected = true;
         var result = 0;
-        if (((byte)((EnsureThreadScope() == expected) ? 1 : 0) != 0))
+        if (EnsureThreadScope())
         {
-            var buffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            var buffer = Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
             __onexitend_m = __onexitbegin_m;
             __exit_list_size_m = 32;
@@ -1183,10 +1180,9 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        var expected = true;
-        if (((byte)((EnsureThreadScope() == expected) ? 1 : 0) != 0))
+        if (EnsureThreadScope())
         {
-            var buffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            var buffer = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32;
@@ -1207,8 +1203,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
     {
-        global::System.IntPtr pointer;
-        global::System.RuntimeMethodHandle method;
+        IntPtr pointer;
+        RuntimeMethodHandle method;
         var module = GetThisModuleHandle();
         method = module.ResolveMethodHandle((int)methodToken);
         pointer = method.GetFunctionPointer();
@@ -1223,8 +1219,7 @@ internal partial class Module1
 
     internal static unsafe std._Container_base_aux* GetAuxContBase(std._Aux_cont* cont)
     {
-        var container = *(std._Container_base_aux**)cont;
-        return container;
+        return *(std._Container_base_aux**)cont;
     }
 
     internal static unsafe std._Container_base_aux* AssignContainerBase(std._Container_base_aux* container)
@@ -1262,8 +1257,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(std._Iterator_base_aux* iterator, std._Iterator_base_aux* _Other)
     {
-        var result = ((((uint)(*(int*)iterator)) == ((uint)(*(int*)_Other))) ? 1 : 0) != 0;
-        return result;
+        return *(int*)iterator == *(int*)_Other;
     }
 
     /// <summary>
@@ -1273,14 +1267,12 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorIsValid(std._Iterator_base_aux* iterator)
     {
-        var result = (((*(int*)iterator) != 0) ? 1 : 0) != 0;
-        return result;
+        return *(int*)iterator != 0;
     }
 
     internal static unsafe void* @new(uint size, void* _Where)
     {
-        var where = _Where;
-        return where;
+        return _Where;
     }
 
     internal static unsafe void delete(void* pointer, void* where)
@@ -1343,8 +1335,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsImageLoaded(CvImage* image)
     {
-        var result = (((*(int*)image) != 0) ? 1 : 0) != 0;
-        return result;
+        return *(int*)image != 0;
     }
 
     internal static unsafe void SetImageRoi(CvImage* image, CvRect roi)
@@ -1364,14 +1355,12 @@ internal partial class Module1
 
     internal static unsafe _IplImage* GetIplImage(CvImage* image)
     {
-        var result = *(_IplImage**)image;
-        return result;
+        return *(_IplImage**)image;
     }
 
     internal static unsafe _IplImage* GetIplImageHandle(CvImage* image)
     {
-        var result = *(_IplImage**)image;
-        return result;
+        return *(_IplImage**)image;
     }
 
     /// <summary>
@@ -1471,8 +1460,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsMatrixValid(CvMatrix* matrix)
     {
-        var result = (((*(int*)matrix) != 0) ? 1 : 0) != 0;
-        return result;
+        return *(int*)matrix != 0;
     }
 
     internal static unsafe void SetMatrixData(CvMatrix* matrix, void* data, int step)
@@ -1482,14 +1470,12 @@ internal partial class Module1
 
     internal static unsafe CvMat* GetMat(CvMatrix* matrix)
     {
-        var result = *(CvMat**)matrix;
-        return result;
+        return *(CvMat**)matrix;
     }
 
     internal static unsafe CvMat* GetMatHeader(CvMatrix* matrix)
     {
-        var result = *(CvMat**)matrix;
-        return result;
+        return *(CvMat**)matrix;
     }
 
     /// <summary>
@@ -1501,26 +1487,22 @@ internal partial class Module1
         AddMatrixReference(_m);
         ReleaseMatrixReference(matrix);
         *(int*)matrix = *(int*)_m;
-        var result = (CvMatrix*)matrix;
-        return result;
+        return matrix;
     }
 
     internal static unsafe int GetFilterAnchorX(CvBaseImageFilter* filter)
     {
-        var result = *(int*)(((nint)filter) + 16);
-        return result;
+        return *(int*)(((nint)filter) + 16);
     }
 
     internal static unsafe int GetFilterAnchorY(CvBaseImageFilter* filter)
     {
-        var result = *(int*)(((nint)filter) + 20);
-        return result;
+        return *(int*)(((nint)filter) + 20);
     }
 
     internal static unsafe int GetFilterFlags(CvBaseImageFilter* filter)
     {
-        var result = *(int*)(((nint)filter) + 24);
-        return result;
+        return *(int*)(((nint)filter) + 24);
     }
 
     /// <summary>
@@ -1528,8 +1510,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int GetFilterSpan(CvBaseImageFilter* filter)
     {
-        var result = *(int*)(((nint)filter) + 172) - *(int*)(((nint)filter) + 168);
-        return result;
+        return *(int*)(((nint)filter) + 172) - *(int*)(((nint)filter) + 168);
     }
 
     /// <summary>
@@ -1544,32 +1525,27 @@ internal partial class Module1
         {
             delete((void*)filter);
         }
-        var result = (void*)filter;
-        return result;
+        return (void*)filter;
     }
 
     internal static unsafe CvMat* GetSepKernelX(CvSepFilter* filter)
     {
-        var result = *(CvMat**)(((nint)filter) + 184);
-        return result;
+        return *(CvMat**)(((nint)filter) + 184);
     }
 
     internal static unsafe CvMat* GetSepKernelY(CvSepFilter* filter)
     {
-        var result = *(CvMat**)(((nint)filter) + 188);
-        return result;
+        return *(CvMat**)(((nint)filter) + 188);
     }
 
     internal static unsafe int GetSepAnchorX(CvSepFilter* filter)
     {
-        var result = *(int*)(((nint)filter) + 192);
-        return result;
+        return *(int*)(((nint)filter) + 192);
     }
 
     internal static unsafe int GetSepAnchorY(CvSepFilter* filter)
     {
-        var result = *(int*)(((nint)filter) + 196);
-        return result;
+        return *(int*)(((nint)filter) + 196);
     }
 
     /// <summary>
@@ -1583,8 +1559,7 @@ internal partial class Module1
         *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
         *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
         *(int*)(((nint)target) + 196) = *(int*)(((nint)source) + 196);
-        var result = (CvSepFilter*)target;
-        return result;
+        return target;
     }
 
     internal static unsafe void* DeleteSepFilter(CvSepFilter* filter, uint flags)
@@ -1594,26 +1569,22 @@ internal partial class Module1
         {
             delete((void*)filter);
         }
-        var result = (void*)filter;
-        return result;
+        return (void*)filter;
     }
 
     internal static unsafe CvMat* GetLinearKernel(CvLinearFilter* filter)
     {
-        var result = *(CvMat**)(((nint)filter) + 184);
-        return result;
+        return *(CvMat**)(((nint)filter) + 184);
     }
 
     internal static unsafe byte* GetLinearData(CvLinearFilter* filter)
     {
-        var result = *(byte**)(((nint)filter) + 188);
-        return result;
+        return *(byte**)(((nint)filter) + 188);
     }
 
     internal static unsafe int GetLinearAnchor(CvLinearFilter* filter)
     {
-        var result = *(int*)(((nint)filter) + 192);
-        return result;
+        return *(int*)(((nint)filter) + 192);
     }
 
     internal static unsafe CvLinearFilter* AssignLinearFilter(CvLinearFilter* target, CvLinearFilter* source)
@@ -1622,8 +1593,7 @@ internal partial class Module1
         *(int*)(((nint)target) + 184) = *(int*)(((nint)source) + 184);
         *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
         *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
-        var result = (CvLinearFilter*)target;
-        return result;
+        return target;
     }
 
     internal static unsafe void* DeleteLinearFilter(CvLinearFilter* filter, uint flags)
@@ -1633,27 +1603,23 @@ internal partial class Module1
         {
             delete((void*)filter);
         }
-        var result = (void*)filter;
-        return result;
+        return (void*)filter;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetBoxNormalize(CvBoxFilter* filter)
     {
-        var result = (((*(byte*)(((nint)filter) + 192)) != 0) ? 1 : 0) != 0;
-        return result;
+        return *(byte*)(((nint)filter) + 192) != 0;
     }
 
     internal static unsafe double GetBoxScale(CvBoxFilter* filter)
     {
-        var result = *(double*)(((nint)filter) + 200);
-        return result;
+        return *(double*)(((nint)filter) + 200);
     }
 
     internal static unsafe byte* GetBoxData(CvBoxFilter* filter)
     {
-        var result = *(byte**)(((nint)filter) + 184);
-        return result;
+        return *(byte**)(((nint)filter) + 184);
     }
 
     /// <summary>
@@ -1662,8 +1628,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int* GetBoxDataPtr(CvBoxFilter* filter)
     {
-        var result = (int*)(((nint)filter) + 188);
-        return result;
+        return (int*)(((nint)filter) + 188);
     }
 
     /// <summary>
@@ -1677,8 +1642,7 @@ internal partial class Module1
         *(int*)(((nint)target) + 188) = *(int*)(((nint)source) + 188);
         *(byte*)(((nint)target) + 192) = *(byte*)(((nint)source) + 192);
         *(double*)(((nint)target) + 200) = *(double*)(((nint)source) + 200);
-        var result = (CvBoxFilter*)target;
-        return result;
+        return target;
     }
 
     internal static unsafe void* DeleteBoxFilter(CvBoxFilter* filter, uint flags)
@@ -1688,22 +1652,19 @@ internal partial class Module1
         {
             delete((void*)filter);
         }
-        var result = (void*)filter;
-        return result;
+        return (void*)filter;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetLaplaceFlagA(CvLaplaceFilter* filter)
     {
-        var result = (((*(byte*)(((nint)filter) + 201)) != 0) ? 1 : 0) != 0;
-        return result;
+        return *(byte*)(((nint)filter) + 201) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetLaplaceFlagB(CvLaplaceFilter* filter)
     {
-        var result = (((*(byte*)(((nint)filter) + 200)) != 0) ? 1 : 0) != 0;
-        return result;
+        return *(byte*)(((nint)filter) + 200) != 0;
     }
 
     /// <summary>
@@ -1715,8 +1676,7 @@ internal partial class Module1
         AssignSepFilter((CvSepFilter*)target, (CvSepFilter*)source);
         *(byte*)(((nint)target) + 200) = *(byte*)(((nint)source) + 200);
         *(byte*)(((nint)target) + 201) = *(byte*)(((nint)source) + 201);
-        var result = (CvLaplaceFilter*)target;
-        return result;
+        return target;
     }
 
     internal static unsafe void* DeleteLaplaceFilter(CvLaplaceFilter* filter, uint flags)
@@ -1726,38 +1686,32 @@ internal partial class Module1
         {
             delete((void*)filter);
         }
-        var result = (void*)filter;
-        return result;
+        return (void*)filter;
     }
 
     internal static unsafe CvMat* GetMorphKernel(CvMorphology* morphology)
     {
-        var result = *(CvMat**)(((nint)morphology) + 192);
-        return result;
+        return *(CvMat**)(((nint)morphology) + 192);
     }
 
     internal static unsafe int GetMorphAnchorX(CvMorphology* morphology)
     {
-        var result = *(int*)(((nint)morphology) + 196);
-        return result;
+        return *(int*)(((nint)morphology) + 196);
     }
 
     internal static unsafe int GetMorphIterations(CvMorphology* morphology)
     {
-        var result = *(int*)(((nint)morphology) + 200);
-        return result;
+        return *(int*)(((nint)morphology) + 200);
     }
 
     internal static unsafe byte* GetMorphData(CvMorphology* morphology)
     {
-        var result = *(byte**)(((nint)morphology) + 184);
-        return result;
+        return *(byte**)(((nint)morphology) + 184);
     }
 
     internal static unsafe int GetMorphSize(CvMorphology* morphology)
     {
-        var result = *(int*)(((nint)morphology) + 188);
-        return result;
+        return *(int*)(((nint)morphology) + 188);
     }
 
     internal static unsafe CvMorphology* AssignMorphology(CvMorphology* target, CvMorphology* source)
@@ -1768,8 +1722,7 @@ internal partial class Module1
         *(int*)(((nint)target) + 192) = *(int*)(((nint)source) + 192);
         *(int*)(((nint)target) + 196) = *(int*)(((nint)source) + 196);
         *(int*)(((nint)target) + 200) = *(int*)(((nint)source) + 200);
-        var result = (CvMorphology*)target;
-        return result;
+        return target;
     }
 
     internal static unsafe void* DeleteMorphology(CvMorphology* morphology, uint flags)
@@ -1779,8 +1732,7 @@ internal partial class Module1
         {
             delete((void*)morphology);
         }
-        var result = (void*)morphology;
-        return result;
+        return (void*)morphology;
     }
 
     /// <summary>
@@ -1798,9 +1750,9 @@ internal partial class Module1
         *(double*)(((nint)blob) + 8) = 0.0;
         *(double*)(((nint)blob) + 16) = 0.0;
         *(int*)(((nint)blob) + 32) = -1;
-        *(double*)(((nint)blob) + 80) = 2147483647.0;
+        *(double*)(((nint)blob) + 80) = int.MaxValue;
         *(double*)(((nint)blob) + 88) = 0.0;
-        *(double*)(((nint)blob) + 96) = 2147483647.0;
+        *(double*)(((nint)blob) + 96) = int.MaxValue;
         *(double*)(((nint)blob) + 104) = 0.0;
         *(double*)(((nint)blob) + 40) = 0.0;
         *(double*)(((nint)blob) + 48) = 0.0;
@@ -1837,15 +1789,13 @@ internal partial class Module1
     internal static unsafe std.PointIterator* BeginVector(std.PointVector* vector, std.PointIterator* iterator)
     {
         InitIterator(iterator, *(CvPoint**)(((nint)vector) + 12), (std._Container_base_aux*)vector);
-        var result = (std.PointIterator*)iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.PointIterator* EndVector(std.PointVector* vector, std.PointIterator* iterator)
     {
         InitIterator(iterator, *(CvPoint**)(((nint)vector) + 16), (std._Container_base_aux*)vector);
-        var result = (std.PointIterator*)iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.PointIterator* ResetIterator(std.PointIterator* iterator)
@@ -1856,15 +1806,13 @@ internal partial class Module1
 
     internal static unsafe CvPoint* GetIteratorValue(std.PointIterator* iterator)
     {
-        var value = DerefPointerIterator((std.PointIteratorBase*)iterator);
-        return value;
+        return DerefPointerIterator((std.PointIteratorBase*)iterator);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorNotEqual(std.PointIteratorBase* iterator, std.PointIteratorBase* _Right)
     {
-        var result = ((!(PointerIteratorEquals((std.PointIteratorBase*)iterator, (std.PointIteratorBase*)_Right))) ? 1 : 0) != 0;
-        return result;
+        return !PointerIteratorEquals(iterator, _Right);
     }
 
     internal static unsafe void ClearVector(std.PointVectorHolder* vector)
@@ -1910,21 +1858,18 @@ internal partial class Module1
     internal static unsafe std.PointIterator* AdvanceIterator(std.PointIterator* iterator)
     {
         IncrementPointerIterator((std.PointIteratorBase*)iterator);
-        var result = (std.PointIterator*)iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.PointIterator* OffsetIterator(std.PointIterator* iterator, int _Off)
     {
         OffsetPointerIterator((std.PointIteratorBase*)iterator, _Off);
-        var result = (std.PointIterator*)iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.PointIterator* OffsetIteratorBack(std.PointIterator* iterator, int _Off)
     {
-        var result = OffsetIterator(iterator, -(_Off));
-        return result;
+        return OffsetIterator(iterator, -(_Off));
     }
 
     internal static unsafe std.PointIteratorBase* ResetPointerIterator(std.PointIteratorBase* iterator)
@@ -1940,7 +1885,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CvPoint* DerefPointerIterator(std.PointIteratorBase* iterator)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -1948,8 +1893,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        var value = *(CvPoint**)(((nint)iterator) + 4);
-        return value;
+        return *(CvPoint**)(((nint)iterator) + 4);
     }
 
     /// <summary>
@@ -1959,12 +1903,11 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool PointerIteratorEquals(std.PointIteratorBase* iterator, std.PointIteratorBase* _Right)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator) || !IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
-        var result = ((((uint)(*(int*)(((nint)iterator) + 4))) == ((uint)(*(int*)(((nint)_Right) + 4)))) ? 1 : 0) != 0;
-        return result;
+        return *(int*)(((nint)iterator) + 4) == *(int*)(((nint)_Right) + 4);
     }
 
     internal static unsafe std.PointRandomIterator* ResetIterBase(std.PointRandomIterator* iterator)
@@ -2000,7 +1943,7 @@ internal partial class Module1
         else
         {
             // A request above the accepted maximum goes to ThrowPointVectorTooLong instead of allocating.
-            if (GetVectorCapacity((std.PointVector*)vector) < _Capacity)
+            if (GetVectorCapacity(vector) < _Capacity)
             {
                 ThrowPointVectorTooLong();
             }
@@ -2027,8 +1970,7 @@ internal partial class Module1
     internal static unsafe CvPoint* FillRange(std.PointVector* vector, CvPoint* _Ptr, uint _Count, CvPoint* _Val)
     {
         FillPoints(_Ptr, _Count, _Val, (std.PointAllocator*)(((nint)vector) + 8));
-        var end = (CvPoint*)(((nint)_Ptr) + _Count * 8);
-        return end;
+        return (CvPoint*)(((nint)_Ptr) + _Count * 8);
     }
 
     internal static unsafe void FreeVectorBuffer(std.PointAllocator* allocator, CvPoint* _Ptr, uint count)
@@ -2055,7 +1997,7 @@ internal partial class Module1
         }
         // The container is recorded before the position, and the position is always stored, even
         // after _invalid_parameter_noinfo returns.
-        InitIteratorBase((std._Iterator_base_aux*)iterator, (std._Container_base_aux*)_Pvector);
+        InitIteratorBase((std._Iterator_base_aux*)iterator, _Pvector);
         *(CvPoint**)(((nint)iterator) + 4) = _Ptr;
         return iterator;
     }
@@ -2065,7 +2007,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.PointIteratorBase* IncrementPointerIterator(std.PointIteratorBase* iterator)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -2074,8 +2016,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + 8;
-        var result = (std.PointIteratorBase*)iterator;
-        return result;
+        return iterator;
     }
 
     /// <summary>
@@ -2084,7 +2025,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.PointIteratorBase* OffsetPointerIterator(std.PointIteratorBase* iterator, int _Off)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -2093,26 +2034,22 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + _Off * 8;
-        var result = (std.PointIteratorBase*)iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe uint GetVectorCapacity(std.PointVector* vector)
     {
-        var capacity = GetMaxSize((std.PointAllocator*)(((nint)vector) + 8));
-        return capacity;
+        return GetMaxSize((std.PointAllocator*)(((nint)vector) + 8));
     }
 
     internal static unsafe CvPoint* AllocatePoints(std.PointAllocator* allocator, uint _Count)
     {
-        var points = NewPoints(_Count, (CvPoint*)null);
-        return points;
+        return NewPoints(_Count, (CvPoint*)null);
     }
 
     internal static unsafe std._Aux_cont* AllocateAux(std.AuxAllocator* allocator, uint _Count)
     {
-        var aux = NewAuxConts(_Count, (std._Aux_cont*)null);
-        return aux;
+        return NewAuxConts(_Count, (std._Aux_cont*)null);
     }
 
     /// <summary>
@@ -2132,8 +2069,7 @@ internal partial class Module1
         {
             size = 1;
         }
-        var result = size;
-        return result;
+        return size;
     }
 
     internal static unsafe std.AuxAllocator* AssignVectorBuffer(std.AuxAllocator* target, std.PointAllocator* source)
@@ -2143,8 +2079,7 @@ internal partial class Module1
 
     internal static unsafe int GetIteratorDistance(std.PointIterator* iterator, std.PointIteratorBase* _Right)
     {
-        var distance = IteratorDifference((std.PointIteratorBase*)iterator, (std.PointIteratorBase*)_Right);
-        return distance;
+        return IteratorDifference((std.PointIteratorBase*)iterator, _Right);
     }
 
     /// <summary>
@@ -2153,20 +2088,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int IteratorDifference(std.PointIteratorBase* iterator, std.PointIteratorBase* _Right)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator) || !IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
-        var difference = (*(int*)(((nint)iterator) + 4)) - (*(int*)(((nint)_Right) + 4)) >> 3;
-        return difference;
+        return (*(int*)(((nint)iterator) + 4)) - (*(int*)(((nint)_Right) + 4)) >> 3;
     }
 
     internal static unsafe CvPoint* UnwrapIterator(std.PointIterator* _It)
     {
         CvPoint* pointer;
         std._Different_checked_iterator_base_type_tag tag;
-        pointer = UnwrapDifferent((std.PointIterator*)_It, tag);
-        return (CvPoint*)pointer;
+        pointer = UnwrapDifferent(_It, tag);
+        return pointer;
     }
 
     internal static unsafe CvPoint* UnwrapCheckedPointer(CvPoint** _It)
@@ -2174,13 +2108,12 @@ internal partial class Module1
         CvPoint* pointer;
         std._Unchanged_checked_iterator_base_type_tag tag;
         pointer = UnwrapCheckedPointer(_It, tag);
-        return (CvPoint*)pointer;
+        return pointer;
     }
 
     internal static unsafe std.random_access_iterator_tag* SelectRandomAccessTag(std.random_access_iterator_tag* tag, CvPoint** first, CvPoint** second)
     {
-        var result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag SelectPointerTag(CvPoint** first, CvPoint** second)
@@ -2211,8 +2144,7 @@ internal partial class Module1
 
     internal static unsafe CvPoint* UnwrapDifferent(std.PointIterator* _It, std._Different_checked_iterator_base_type_tag tag)
     {
-        var pointer = GetPointerValue((std.PointIterator*)_It);
-        return pointer;
+        return GetPointerValue(_It);
     }
 
     /// <summary>
@@ -2225,8 +2157,7 @@ internal partial class Module1
 
     internal static unsafe CvPoint* UnwrapCheckedPointer(CvPoint** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        var pointer = *(CvPoint**)_It;
-        return pointer;
+        return *_It;
     }
 
     internal static unsafe void DestroyPointer(CvPoint* _Ptr)
@@ -2235,8 +2166,7 @@ internal partial class Module1
 
     internal static unsafe CvPoint* GetPointerValue(std.PointIterator* iterator)
     {
-        var pointer = *(CvPoint**)(((nint)iterator) + 4);
-        return pointer;
+        return *(CvPoint**)(((nint)iterator) + 4);
     }
 
     /// <summary>
@@ -2246,7 +2176,7 @@ internal partial class Module1
     {
         *(int*)pair = *(int*)_Val1;
         *(int*)(((nint)pair) + 4) = *(int*)_Val2;
-        return (std.PointPointerPair*)pair;
+        return pair;
     }
 
     /// <summary>
@@ -2283,14 +2213,12 @@ internal partial class Module1
 
     internal static unsafe int* NullIntPointer(CvPoint* point)
     {
-        var result = (int*)0;
-        return result;
+        return (int*)0;
     }
 
     internal static unsafe CvPoint* NullPoint(CvPoint* point)
     {
-        var result = (CvPoint*)0;
-        return result;
+        return (CvPoint*)0;
     }
 
     /// <summary>
@@ -2318,8 +2246,7 @@ internal partial class Module1
         {
             delete((void*)blob);
         }
-        var result = (void*)blob;
-        return result;
+        return (void*)blob;
     }
 
     /// <summary>
@@ -2395,16 +2322,14 @@ internal partial class Module1
 
     internal static unsafe std.BlobIteratorBase* ConstructBlobVector(std.BlobVector* vector, std.BlobIteratorBase* iterator)
     {
-        InitBlobIterator((std.BlobIteratorBase*)iterator, *(CBlob***)(((nint)vector) + 12), (std._Container_base_aux*)vector);
-        var result = (std.BlobIteratorBase*)iterator;
-        return result;
+        InitBlobIterator(iterator, *(CBlob***)(((nint)vector) + 12), (std._Container_base_aux*)vector);
+        return iterator;
     }
 
     internal static unsafe std.BlobIteratorBase* ConstructBlobVectorFromEnd(std.BlobVector* vector, std.BlobIteratorBase* iterator)
     {
-        InitBlobIterator((std.BlobIteratorBase*)iterator, *(CBlob***)(((nint)vector) + 16), (std._Container_base_aux*)vector);
-        var result = (std.BlobIteratorBase*)iterator;
-        return result;
+        InitBlobIterator(iterator, *(CBlob***)(((nint)vector) + 16), (std._Container_base_aux*)vector);
+        return iterator;
     }
 
     /// <summary>
@@ -2413,31 +2338,28 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CBlob** GetBlobAt(std.BlobVector* vector, uint _Pos)
     {
-        if (_Pos >= GetBlobCapacity((std.BlobVector*)vector))
+        if (_Pos >= GetBlobCapacity(vector))
         {
             _invalid_parameter_noinfo();
         }
-        var element = *(CBlob***)(((nint)vector) + 12) + _Pos;
-        return element;
+        return *(CBlob***)(((nint)vector) + 12) + _Pos;
     }
 
     internal static unsafe std.BlobIteratorBase* ResetBlobIterator(std.BlobIteratorBase* iterator)
     {
         ResetBlobIteratorBase((std.BlobIterator*)iterator);
-        return (std.BlobIteratorBase*)iterator;
+        return iterator;
     }
 
     internal static unsafe CBlob** GetBlobIteratorValue(std.BlobIteratorBase* iterator)
     {
-        var value = DerefBlobIterator((std.BlobIterator*)iterator);
-        return value;
+        return DerefBlobIterator((std.BlobIterator*)iterator);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BlobIteratorNotEqual(std.BlobIterator* iterator, std.BlobIterator* _Right)
     {
-        var result = ((!(BlobIteratorEquals((std.BlobIterator*)iterator, (std.BlobIterator*)_Right))) ? 1 : 0) != 0;
-        return result;
+        return !BlobIteratorEquals(iterator, _Right);
     }
 
     /// <summary>
@@ -2456,14 +2378,12 @@ internal partial class Module1
             count = ((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12))) >> 2;
         }
 
-        var result = (uint)count;
-        return result;
+        return (uint)count;
     }
 
     internal static unsafe uint GetBlobCapacity(std.BlobVector* vector)
     {
-        var result = (uint)((((*(int*)(((nint)vector) + 16)) - (*(int*)(((nint)vector) + 12))) >> 2));
-        return result;
+        return (uint)((((*(int*)(((nint)vector) + 16)) - (*(int*)(((nint)vector) + 12))) >> 2));
     }
 
     internal static unsafe void DestroyBlobRange(std.BlobVector* vector, CBlob** _First, CBlob** _Last)
@@ -2477,28 +2397,25 @@ internal partial class Module1
     internal static unsafe CBlob** FillBlobRange(std.BlobVector* vector, CBlob** _Ptr, uint _Count, CBlob** _Val)
     {
         FillNewBlobPointers(_Ptr, _Count, _Val, (std.BlobAllocator*)(((nint)vector) + 8));
-        var end = (CBlob**)(((nint)_Ptr) + _Count * 4);
-        return end;
+        return (CBlob**)(((nint)_Ptr) + _Count * 4);
     }
 
     internal static unsafe std.BlobIteratorBase* InitBlobIterator(std.BlobIteratorBase* iterator, CBlob** _Ptr, std._Container_base_aux* _Pvector)
     {
         InitBlobIteratorBase((std.BlobIterator*)iterator, _Ptr, _Pvector);
-        return (std.BlobIteratorBase*)iterator;
+        return iterator;
     }
 
     internal static unsafe std.BlobIteratorBase* AdvanceBlobIterator(std.BlobIteratorBase* iterator)
     {
         IncrementBlobIterator((std.BlobIterator*)iterator);
-        var result = (std.BlobIteratorBase*)iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.BlobIteratorBase* OffsetBlobIterator(std.BlobIteratorBase* iterator, int _Off)
     {
         OffsetBlobIteratorBase((std.BlobIterator*)iterator, _Off);
-        var result = (std.BlobIteratorBase*)iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.BlobIterator* ResetBlobIteratorBase(std.BlobIterator* iterator)
@@ -2510,7 +2427,7 @@ internal partial class Module1
 
     internal static unsafe CBlob** DerefBlobIterator(std.BlobIterator* iterator)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -2518,37 +2435,34 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        var value = *(CBlob***)(((nint)iterator) + 4);
-        return value;
+        return *(CBlob***)(((nint)iterator) + 4);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BlobIteratorEquals(std.BlobIterator* iterator, std.BlobIterator* _Right)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator) || !IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
-        var result = ((((uint)(*(int*)(((nint)iterator) + 4))) == ((uint)(*(int*)(((nint)_Right) + 4)))) ? 1 : 0) != 0;
-        return result;
+        return *(int*)(((nint)iterator) + 4) == *(int*)(((nint)_Right) + 4);
     }
 
     internal static unsafe std.BlobRandomIterator* ResetBlobIterBase(std.BlobRandomIterator* iterator)
     {
         ResetBlobIterBaseTwo((std.BlobIteratorRoot*)iterator);
-        return (std.BlobRandomIterator*)iterator;
+        return iterator;
     }
 
     internal static unsafe std.BlobIteratorRoot* ResetBlobIterBaseTwo(std.BlobIteratorRoot* iterator)
     {
         ResetIteratorBase((std._Iterator_base_aux*)iterator);
-        return (std.BlobIteratorRoot*)iterator;
+        return iterator;
     }
 
     internal static unsafe std.BlobIteratorBase* OffsetBlobIteratorBack(std.BlobIteratorBase* iterator, int _Off)
     {
-        var result = OffsetBlobIterator(iterator, -(_Off));
-        return result;
+        return OffsetBlobIterator(iterator, -(_Off));
     }
 
     /// <summary>
@@ -2562,9 +2476,9 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        InitIteratorBase((std._Iterator_base_aux*)iterator, (std._Container_base_aux*)_Pvector);
+        InitIteratorBase((std._Iterator_base_aux*)iterator, _Pvector);
         *(CBlob***)(((nint)iterator) + 4) = _Ptr;
-        return (std.BlobIterator*)iterator;
+        return iterator;
     }
 
     /// <summary>
@@ -2572,7 +2486,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.BlobIterator* IncrementBlobIterator(std.BlobIterator* iterator)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -2581,8 +2495,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + 4;
-        var result = (std.BlobIterator*)iterator;
-        return result;
+        return iterator;
     }
 
     /// <summary>
@@ -2590,7 +2503,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.BlobIterator* OffsetBlobIteratorBase(std.BlobIterator* iterator, int _Off)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator))
         {
             _invalid_parameter_noinfo();
         }
@@ -2599,8 +2512,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(int*)(((nint)iterator) + 4) = *(int*)(((nint)iterator) + 4) + _Off * 4;
-        var result = (std.BlobIterator*)iterator;
-        return result;
+        return iterator;
     }
 
     /// <summary>
@@ -2609,18 +2521,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int BlobIteratorDifference(std.BlobIterator* iterator, std.BlobIterator* _Right)
     {
-        if (!((byte)(IteratorIsValid((std._Iterator_base_aux*)iterator) ? 1 : 0) != 0) || !((byte)(IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right) ? 1 : 0) != 0))
+        if (!IteratorIsValid((std._Iterator_base_aux*)iterator) || !IteratorEquals((std._Iterator_base_aux*)iterator, (std._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
-        var difference = ((*(int*)(((nint)iterator) + 4)) - (*(int*)(((nint)_Right) + 4))) >> 2;
-        return difference;
+        return ((*(int*)(((nint)iterator) + 4)) - (*(int*)(((nint)_Right) + 4))) >> 2;
     }
 
     internal static unsafe uint GetBlobMaxSize(std.BlobVector* vector)
     {
-        var size = GetBlobMaxCount((std.BlobAllocator*)(((nint)vector) + 8));
-        return size;
+        return GetBlobMaxCount((std.BlobAllocator*)(((nint)vector) + 8));
     }
 
     internal static unsafe void FreeBlobBuffer(std.BlobAllocator* allocator, CBlob** _Ptr, uint count)
@@ -2630,8 +2540,7 @@ internal partial class Module1
 
     internal static unsafe CBlob** AllocateBlobs(std.BlobAllocator* allocator, uint _Count)
     {
-        var blobs = NewBlobPointers(_Count, (CBlob**)null);
-        return blobs;
+        return NewBlobPointers(_Count, (CBlob**)null);
     }
 
     /// <summary>
@@ -2649,14 +2558,12 @@ internal partial class Module1
         {
             size = 1;
         }
-        var result = size;
-        return result;
+        return size;
     }
 
     internal static unsafe CBlob** MoveBlobs(std.BlobVector* vector, CBlob** _First, CBlob** _Last, CBlob** _Ptr)
     {
-        var end = CopyBlobPointers(_First, _Last, _Ptr, (std.BlobAllocator*)(((nint)vector) + 8));
-        return end;
+        return CopyBlobPointers(_First, _Last, _Ptr, (std.BlobAllocator*)(((nint)vector) + 8));
     }
 
     internal static unsafe CBlob** UnwrapBlobIterator(CBlob*** _It)
@@ -2664,13 +2571,12 @@ internal partial class Module1
         CBlob** pointer;
         std._Unchanged_checked_iterator_base_type_tag tag;
         pointer = UnwrapBlobIterator(_It, tag);
-        return (CBlob**)pointer;
+        return pointer;
     }
 
     internal static unsafe std.random_access_iterator_tag* SelectBlobRandomTag(std.random_access_iterator_tag* tag, CBlob*** first, CBlob*** second)
     {
-        var result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe std._Scalar_ptr_iterator_tag SelectBlobPointerTag(CBlob*** first, CBlob*** second)
@@ -2729,14 +2635,12 @@ internal partial class Module1
 
     internal static unsafe CBlob** UnwrapBlobIterator(CBlob*** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        var pointer = *(CBlob***)_It;
-        return pointer;
+        return *_It;
     }
 
     internal static unsafe CBlob** MoveBlobRange(CBlob** _First, CBlob** _Last, CBlob** _Dest, std.BlobAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
-        var end = MoveBlobPointers(_First, _Last, _Dest, _Al);
-        return end;
+        return MoveBlobPointers(_First, _Last, _Dest, _Al);
     }
 
     /// <summary>
@@ -2751,14 +2655,12 @@ internal partial class Module1
         {
             memmove_s((void*)start, (uint)(count * 4), (void*)_First, (uint)(count * 4));
         }
-        var result = (CBlob**)start;
-        return result;
+        return start;
     }
 
     internal static unsafe std.random_access_iterator_tag* SelectBlobRandomTagOne(std.random_access_iterator_tag* tag, CBlob*** iterator)
     {
-        var result = tag;
-        return result;
+        return tag;
     }
 
     /// <summary>
@@ -2798,8 +2700,7 @@ internal partial class Module1
 
     internal static unsafe BlobFeatures* CvGetBlobFeatures(CBlob* blob)
     {
-        var features = ComputeBlobFeatures(blob);
-        return (BlobFeatures*)features;
+        return (BlobFeatures*)ComputeBlobFeatures(blob);
     }
 
     internal static unsafe void CvBlobFeaturesRelease(BlobFeatures* features)
@@ -2834,7 +2735,7 @@ internal partial class Module1
         }
         else
         {
-            if (GetBlobMaxSize((std.BlobVector*)vector) < _Capacity)
+            if (GetBlobMaxSize(vector) < _Capacity)
             {
                 ThrowBlobVectorTooLong();
             }
@@ -2857,7 +2758,7 @@ internal partial class Module1
     {
         if ((*(int*)(((nint)vector) + 12)) != 0)
         {
-            DestroyBlobRange((std.BlobVector*)vector, *(CBlob***)(((nint)vector) + 12), *(CBlob***)(((nint)vector) + 16));
+            DestroyBlobRange(vector, *(CBlob***)(((nint)vector) + 12), *(CBlob***)(((nint)vector) + 16));
             FreeBlobBuffer((std.BlobAllocator*)(((nint)vector) + 8), *(CBlob***)(((nint)vector) + 12), (uint)((*(int*)(((nint)vector) + 20)) - (*(int*)(((nint)vector) + 12)) >> 2));
         }
         *(int*)(((nint)vector) + 12) = 0;
@@ -2886,13 +2787,12 @@ internal partial class Module1
         CBlob** pointer;
         std._Different_checked_iterator_base_type_tag tag;
         pointer = UnwrapBlobChecked(_It, tag);
-        return (CBlob**)pointer;
+        return pointer;
     }
 
     internal static unsafe std.random_access_iterator_tag* SelectBlobPointerRandomTag(std.random_access_iterator_tag* tag, std.BlobIteratorBase* iterator, CBlob*** pointer)
     {
-        var result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe std._Scalar_ptr_iterator_tag SelectBlobScalarTag(std.BlobIteratorBase* iterator, CBlob*** pointer)
@@ -2904,13 +2804,11 @@ internal partial class Module1
 
     internal static unsafe CBlob** UnwrapBlobChecked(std.BlobIteratorBase* _It, std._Different_checked_iterator_base_type_tag tag)
     {
-        var pointer = GetBlobPointerValue(_It);
-        return pointer;
+        return GetBlobPointerValue(_It);
     }
 
     internal static unsafe CBlob** GetBlobPointerValue(std.BlobIteratorBase* iterator)
     {
-        var pointer = *(CBlob***)(((nint)iterator) + 4);
-        return pointer;
+        return *(CBlob***)(((nint)iterator) + 4);
     }
 }
