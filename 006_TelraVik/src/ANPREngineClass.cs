@@ -12,8 +12,8 @@ namespace TelraVik {
     /// </summary>
     [ComImport()]
     [Guid("E5B05BDF-0472-4235-9653-368A2E749FF3")]
-    [TypeLibType(((short)(2)))]
-    [ClassInterface(((short)(0)))]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("TelraVik._IANPREngineEvents\0\0")]
     public class ANPREngineClass : IANPREngine, ANPREngine, _IANPREngineEvents_Event
     {

@@ -12,7 +12,7 @@ namespace TelraVik {
     /// </summary>
     [ComImport()]
     [Guid("6792EB63-44F3-436D-AF22-790727FA15F6")]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     public interface IANPREngine
     {
         

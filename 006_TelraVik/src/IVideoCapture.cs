@@ -12,7 +12,7 @@ namespace TelraVik {
     /// </summary>
     [ComImport()]
     [Guid("1D8ED214-92A2-4238-9601-1E976E4727EE")]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     public interface IVideoCapture
     {
         

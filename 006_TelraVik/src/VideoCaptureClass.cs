@@ -6,9 +6,9 @@ namespace TelraVik
 
     /// <summary>
     /// COM coclass wrapper; members have no managed body, the runtime forwards each call to the
-    /// native object by the given DispId. ClassInterface 0 means no class interface is generated.
+    /// native object by the given DispId. ClassInterfaceType.None means no class interface is generated.
     /// </summary>
-    [ClassInterface((short) 0), ComSourceInterfaces("TelraVik._IVideoCaptureEvents\0\0"), Guid("4A85D6AC-F3A7-4892-807D-F453B0D153B1"), TypeLibType((short) 0x22), ComImport]
+    [ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("TelraVik._IVideoCaptureEvents\0\0"), Guid("4A85D6AC-F3A7-4892-807D-F453B0D153B1"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), ComImport]
     public class VideoCaptureClass : IVideoCapture, VideoCapture, _IVideoCaptureEvents_Event
     {
         [DispId(5), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

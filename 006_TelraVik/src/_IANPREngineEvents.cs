@@ -5,9 +5,9 @@ namespace TelraVik
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Dispatch-only event source (InterfaceType 2), so events arrive by DispId, not vtable order.
+    /// Dispatch-only event source (InterfaceIsIDispatch), so events arrive by DispId, not vtable order.
     /// </summary>
-    [Guid("50AC6D97-A68A-4FD0-AAEF-B407217CC580"), InterfaceType(2), TypeLibType((short) 0x1000), ComImport]
+    [Guid("50AC6D97-A68A-4FD0-AAEF-B407217CC580"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), ComImport]
     public interface _IANPREngineEvents
     {
         /// <summary>

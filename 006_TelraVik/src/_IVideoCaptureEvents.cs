@@ -8,7 +8,7 @@ namespace TelraVik
     /// Dispatch event interface; the DispId values must match the native source for events to reach
     /// handlers.
     /// </summary>
-    [InterfaceType(2), Guid("DC826BE0-E835-41DA-BB82-F3ABBAADC5E6"), TypeLibType((short) 0x1000), ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("DC826BE0-E835-41DA-BB82-F3ABBAADC5E6"), TypeLibType(TypeLibTypeFlags.FDispatchable), ComImport]
     public interface _IVideoCaptureEvents
     {
         [DispId(3), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
