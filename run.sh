@@ -4,13 +4,13 @@ set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 . "$ROOT/tools.sh"
 case "$1" in
-    ImageViewerDisplay) DIR=007_ImageViewerDisplay ;;
-    WebCamCapture) DIR=009_WebCamCapture ;;
-    FaceRecognitionPCA) DIR=005_FaceRecognitionPCA ;;
-    ANPR2) DIR=001_ANPR2/src/ANPR2 ;;
-    TelraVikExample) DIR=006_TelraVik/example ;;
-    CameraNetwork) DIR=002_CameraNetwork; ensure_desktop_key ;;
-    FaceRecognition) DIR=004_FaceRecognition ;;
+    ImageViewerDisplay) DIR=ImageViewerDisplay ;;
+    WebCamCapture) DIR=WebCamCapture ;;
+    FaceRecognitionPCA) DIR=FaceRecognitionPCA ;;
+    ANPR2) DIR=ANPR2/src/ANPR2 ;;
+    TelraVikExample) DIR=TelraVik/example ;;
+    CameraNetwork) DIR=CameraNetwork; ensure_desktop_key ;;
+    FaceRecognition) DIR=FaceRecognition ;;
     *) echo "usage: ./run.sh ImageViewerDisplay|WebCamCapture|FaceRecognitionPCA|ANPR2|TelraVikExample|CameraNetwork|FaceRecognition [args]"; exit 2 ;;
 esac
 NAME="$1"
@@ -24,7 +24,7 @@ if [ "$NAME" = FaceRecognition ]; then
     # The SQL Server stand-in's database: FaceRecognition.db beside the program, or in
     # SQL_DATA_DIR; made from the schema when it is missing.
     DB="${SQL_DATA_DIR:-$(dirname "$EXE")}/FaceRecognition.db"
-    [ -f "$DB" ] || sqlite3 "$DB" < "$ROOT/004_FaceRecognition/schema.sql" > /dev/null
+    [ -f "$DB" ] || sqlite3 "$DB" < "$ROOT/FaceRecognition/schema.sql" > /dev/null
 fi
 export MONO_IOMAP=all
 with_display mono "$EXE" "$@"

@@ -22,7 +22,7 @@ namespace Tests
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("SQL_DATA_DIR", folder);
             _database = Path.Combine(folder, "FaceRecognition.db");
-            Sqlite(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "004_FaceRecognition", "schema.sql")));
+            Sqlite(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "FaceRecognition", "schema.sql")));
         }
 
         /// <summary>
